@@ -1,0 +1,7 @@
+using Microsoft.AspNetCore.Components;
+
+namespace IxleLix.App.Components.Components.Home;
+
+public partial class HomeNewsBlockSkeleton : ComponentBase
+{
+}

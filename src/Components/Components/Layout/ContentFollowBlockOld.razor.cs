@@ -1,0 +1,11 @@
+using Microsoft.AspNetCore.Components;
+using System.Collections.Generic;
+using IxleLix.Shared.DataTransferObjects.SocialLinks;
+
+namespace IxleLix.App.Components.Components.Layout
+{
+    public partial class ContentFollowBlockOld : ComponentBase
+    {
+        [Parameter] public List<SocialLinkDto> SocialLinks { get; set; } = default!;
+    }
+}

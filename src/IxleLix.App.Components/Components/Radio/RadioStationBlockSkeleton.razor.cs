@@ -1,0 +1,4 @@
+namespace IxleLix.App.Components.Components.Radio;
+
+public partial class RadioStationBlockSkeleton
+{}

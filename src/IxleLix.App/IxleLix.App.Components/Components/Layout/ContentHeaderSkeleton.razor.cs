@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Components;
+
+namespace IxleLix.App.Components.Components.Layout
+{
+    public partial class ContentHeaderSkeleton : ComponentBase
+    {
+    }
+}

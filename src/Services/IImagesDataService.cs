@@ -1,0 +1,6 @@
+namespace IxleLix.App.Components.Services;
+
+public interface IImagesDataService
+{
+    Task<List<string>> GetHeroImagesList();
+}

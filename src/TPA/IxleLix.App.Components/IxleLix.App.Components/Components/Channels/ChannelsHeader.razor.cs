@@ -1,0 +1,6 @@
+namespace IxleLix.App.Components.Components.Channels;
+
+public partial class ChannelsHeader
+{
+
+}
