@@ -1,0 +1,10 @@
+namespace IxleLix.Shared;
+
+public enum ContentType
+{
+    RadioStation,
+    Episode,
+    Podcast,
+    Radio = RadioStation,
+    Show = Podcast
+}

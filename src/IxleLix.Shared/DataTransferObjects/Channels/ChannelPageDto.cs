@@ -1,0 +1,5 @@
+namespace IxleLix.Shared.DataTransferObjects.Channels;
+
+public class ChannelPageDto
+{
+}

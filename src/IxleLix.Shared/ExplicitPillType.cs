@@ -1,0 +1,11 @@
+namespace IxleLix.Shared;
+
+public enum ExplicitPillType
+{
+    Podcast,
+    Episode,
+    Track,
+    Short = Podcast,
+    Isolated = Episode,
+    Chapter = Track
+}

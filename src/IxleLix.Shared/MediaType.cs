@@ -1,0 +1,10 @@
+namespace IxleLix.Shared;
+
+public enum MediaType
+{
+    Radio,
+    Episode,
+    Audio,
+    Video,
+    Podcast = Episode
+}

@@ -1,0 +1,10 @@
+namespace IxleLix.Shared;
+
+public enum PlayerState
+{
+    Unknown,
+    Loading,
+    Playing,
+    Paused,
+    Stopped
+}
