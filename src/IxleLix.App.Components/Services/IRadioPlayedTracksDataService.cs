@@ -4,6 +4,6 @@ namespace IxleLix.App.Components.Services;
 
 public interface IRadioPlayedTracksDataService
 {
-    Task<List<RadioPlayedTracksDto>> GetPlayedTracksList(Guid stationId, int count, int utcOffset);
-    Task<List<RadioPlayedTracksDto>> GetPlayedTracksList(Guid stationId, DateTimeOffset dateTimeFrom, DateTimeOffset dateTimeTo, int utcOffset);
+    Task<List<RadioPlayedTracksDto>> GetPlayedTracksList(Guid stationId, int noOfRecords, int utcOffset);
+    Task<List<RadioPlayedTracksDto>> GetPlayedTracksList(Guid stationId, DateTimeOffset startDateTime, DateTimeOffset endDateTime, int utcOffset);
 }

@@ -83,7 +83,12 @@ public class Favourites : ComponentBase
                 __builder.OpenElement(37, "div");
                 __builder.AddAttribute(38, "class", "reorder-favourites-container");
                 __builder.AddAttribute(39, "b-2ddh7dhfhx");
-                __Blazor.IxleLix.App.Components.Components.Favourites.Favourites.TypeInference.CreateSortableList_0(__builder, 40, 41, "favourites", 42, "row", 43, _favouritesList, 44, EventCallback.Factory.Create<(int fromIndex, int toIndex)>(this, SortAndUpdateFavouritesAsync), 45, (FavouriteDto favourite) => (__builder2) => {
+                __builder.OpenComponent<SortableList<FavouriteDto>>(40);
+                __builder.AddComponentParameter(41, "Id", "favourites");
+                __builder.AddComponentParameter(42, "Class", "row");
+                __builder.AddComponentParameter(43, "Items", _favouritesList);
+                __builder.AddComponentParameter(44, "OnUpdate", EventCallback.Factory.Create<(int fromIndex, int toIndex)>(this, SortAndUpdateFavouritesAsync));
+                __builder.AddComponentParameter(45, "SortableItemTemplate", (RenderFragment<FavouriteDto>)((FavouriteDto favourite) => (__builder2) => {
                     __builder2.OpenElement(46, "div");
                     __builder2.AddAttribute(47, "class", "col-12 col-md-4 col-lg-3");
                     __builder2.AddAttribute(48, "b-2ddh7dhfhx");
@@ -93,7 +98,8 @@ public class Favourites : ComponentBase
                     __builder2.CloseComponent();
                     __builder2.CloseElement();
                 }
-                );
+                ));
+                __builder.CloseComponent();
                 __builder.CloseElement();
             }
             else

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using IxleLix.App.Components.Components.Pills;
 using IxleLix.Shared;
 using IxleLix.Shared.DataTransferObjects.Episodes;
-using IxleLix.Shared.Extensions;
 
 namespace IxleLix.App.Components.Components.Shows;
 

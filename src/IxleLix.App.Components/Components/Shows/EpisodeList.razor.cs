@@ -10,7 +10,6 @@ using Syncfusion.Blazor.DropDowns;
 using IxleLix.App.Components.Components.Layout;
 using IxleLix.App.Components.Services;
 using IxleLix.Shared.DataTransferObjects.Episodes;
-using IxleLix.Shared.Extensions;
 
 namespace IxleLix.App.Components.Components.Shows;
 
