@@ -23,14 +23,19 @@ namespace IxleLix.App.Components.Components.Episode
 
         protected override void OnInitialized()
         {
-            PlayerService.PlayerMetadataChanged += StateHasChanged;
+            PlayerService.PlayerMetadataChanged += OnPlayerMetadataChanged;
             PlayerService.PlayerStateChanged += OnPlayerStateChanged;
         }
 
         public void Dispose()
         {
-            PlayerService.PlayerMetadataChanged -= StateHasChanged;
+            PlayerService.PlayerMetadataChanged -= OnPlayerMetadataChanged;
             PlayerService.PlayerStateChanged -= OnPlayerStateChanged;
+        }
+
+        private void OnPlayerMetadataChanged()
+        {
+            InvokeAsync(StateHasChanged);
         }
 
         private void OnPlayerStateChanged(Guid? episodeId)

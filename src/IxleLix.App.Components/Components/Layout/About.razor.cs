@@ -47,7 +47,7 @@ namespace IxleLix.App.Components.Components.Layout
 
             _displayChannelImageIndex++;
 
-            StateHasChanged();
+            InvokeAsync(StateHasChanged);
         }
 
         public void Dispose()
