@@ -12,6 +12,8 @@ namespace IxleLix.App.Components.Pages;
 
 [Route("/hubs/{HubSlug}/{EpisodesYear:int?}")]
 [Route("/hubs/{HubSlug}/unknown")]
+[Route("/channels/{HubSlug}/{EpisodesYear:int?}")]
+[Route("/channels/{HubSlug}/unknown")]
 public class HubPage : ComponentBase
 {
     private const string CssScope = "b-uswh0y205h";
