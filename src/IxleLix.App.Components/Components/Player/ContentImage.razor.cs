@@ -57,8 +57,8 @@ namespace IxleLix.App.Components.Components.Player
 
             PlayerService.PlayerStateChanged += UpdatePlayerStateAsync;
 
-            if (PlayerService?.NowPlaying?.StationId == ContentId ||
-                PlayerService?.NowPlaying?.EpisodeId == EpisodeId)
+            if ((ContentId != null && PlayerService?.NowPlaying?.StationId == ContentId) ||
+                (EpisodeId != null && PlayerService?.NowPlaying?.EpisodeId == EpisodeId))
             {
                 _playerState = PlayerService.PlayerState;
             }
