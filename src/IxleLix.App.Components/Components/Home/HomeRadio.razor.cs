@@ -58,6 +58,7 @@ public partial class HomeRadio : ComponentBase, IDisposable
         await InvokeAsync(StateHasChanged);
 
         _radioStationsList = await RadioStationDataService.GetRadioStationsListAsync();
+        await LocalStorageService.SetItemAsync("stationCount", _radioStationsList.Count);
 
         _isLoading = false;
         await InvokeAsync(StateHasChanged);
