@@ -33,7 +33,8 @@ window.pause = () => player.pause();
 window.stop = () => {
     player.pause();
     player.removeAttribute("src");
-    player.load();
+    player.load(); // stops the download, and drops the queued "pause" event: report it here
+    notifyPlayerService("SetPlayerState", "paused");
 };
 
 window.setCurrentTime = (seconds) => player.currentTime = seconds;
