@@ -19,17 +19,19 @@ public static class IxleLixServices
         services.AddScoped<TimeZoneService>();
         services.AddScoped<PageBackgroundService>();
 
-        services.AddScoped(_ => new HttpClient { BaseAddress = new Uri(configuration["ApiUrl"]!) });
-        services.AddScoped<IChannelDataService, ChannelDataService>();
-        services.AddScoped<IEpisodeDataService, EpisodeDataService>();
-        services.AddScoped<IFavouritesDataService, FavouritesDataService>();
-        services.AddScoped<IHubDataService, HubDataService>();
-        services.AddScoped<IImagesDataService, ImagesDataService>();
-        services.AddScoped<INewsDataService, NewsDataService>();
-        services.AddScoped<IRadioPlayedTracksDataService, RadioPlayedTracksDataService>();
-        services.AddScoped<IRadioStationDataService, RadioStationDataService>();
-        services.AddScoped<IShowDataService, ShowDataService>();
-        services.AddScoped<ISupporterDataService, SupporterDataService>();
+        // The data services are typed HTTP clients on ApiUrl: their HttpClient is not disposed with the circuit,
+        // which would cancel the requests still under way in its components' event handlers
+        void UseApi(HttpClient client) => client.BaseAddress = new Uri(configuration["ApiUrl"]!);
+        services.AddHttpClient<IChannelDataService, ChannelDataService>(UseApi);
+        services.AddHttpClient<IEpisodeDataService, EpisodeDataService>(UseApi);
+        services.AddHttpClient<IFavouritesDataService, FavouritesDataService>(UseApi);
+        services.AddHttpClient<IHubDataService, HubDataService>(UseApi);
+        services.AddHttpClient<IImagesDataService, ImagesDataService>(UseApi);
+        services.AddHttpClient<INewsDataService, NewsDataService>(UseApi);
+        services.AddHttpClient<IRadioPlayedTracksDataService, RadioPlayedTracksDataService>(UseApi);
+        services.AddHttpClient<IRadioStationDataService, RadioStationDataService>(UseApi);
+        services.AddHttpClient<IShowDataService, ShowDataService>(UseApi);
+        services.AddHttpClient<ISupporterDataService, SupporterDataService>(UseApi);
 
         return services;
     }
