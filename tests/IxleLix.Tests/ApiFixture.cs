@@ -18,7 +18,11 @@ public sealed class ApiFixture : IAsyncLifetime
         await _api.StartAsync();
     }
 
-    public async Task DisposeAsync() => await _api.DisposeAsync();
+    public async Task DisposeAsync()
+    {
+        await _api.StopAsync();
+        await _api.DisposeAsync();
+    }
 }
 
 [CollectionDefinition("api")]

@@ -8,7 +8,7 @@ using Microsoft.JSInterop.Infrastructure;
 namespace IxleLix.Tests;
 
 /// <summary>
-/// Renders the app's pages in its layout, with the app's own service registration, against the API stand-in.
+/// Opens the app's pages through its router and layout, with the app's own service registration, against the API stand-in.
 /// The browser is bUnit's JS interop: local storage is a dictionary, the other browser functions answer defaults.
 /// </summary>
 [Collection("api")]
@@ -32,6 +32,7 @@ public abstract class IxleLixTestContext : BunitContext, IAsyncLifetime
             LocalStorage[(string)args[0]!] = (string)args[1]!;
             return null!;
         }, isVoid: true));
+        JSInterop.Setup<int>("getTimezoneOffset").SetResult(-(int)TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMinutes);
         JSInterop.Setup<string>("getUserAgent").SetResult("Mozilla/5.0 (X11; Linux x86_64) Chrome/156.0 Safari/537.36");
         JSInterop.SetupModule("./_content/Syncfusion.Blazor/mediaquery.js").Setup<string>("watch", _ => true).SetResult("NotMobile");
     }
@@ -44,20 +45,18 @@ public abstract class IxleLixTestContext : BunitContext, IAsyncLifetime
     protected PlayerService PlayerService => Services.GetRequiredService<PlayerService>();
 
     /// <summary>
-    /// Renders the page as the router does: inside MainLayout
+    /// Opens the URL as the browser does: the app's router picks the page and renders it in MainLayout
     /// </summary>
-    protected IRenderedComponent<MainLayout> RenderPage<TPage>(params (string Name, object? Value)[] parameters) where TPage : IComponent
+    protected IRenderedComponent<Routes> Open(string url)
     {
-        return Render<MainLayout>(layout => layout.Add(p => p.Body, builder =>
-        {
-            builder.OpenComponent<TPage>(0);
-            foreach (var (name, value) in parameters)
-            {
-                builder.AddComponentParameter(1, name, value);
-            }
-            builder.CloseComponent();
-        }));
+        Services.GetRequiredService<NavigationManager>().NavigateTo(url);
+        return Render<Routes>();
     }
 
-    protected static void WaitFor(IRenderedComponent<MainLayout> page, Action assertion) => page.WaitForAssertion(assertion, TimeSpan.FromSeconds(10));
+    /// <summary>
+    /// Follows a link in the page already open
+    /// </summary>
+    protected void Navigate(string url) => Services.GetRequiredService<NavigationManager>().NavigateTo(url);
+
+    protected static void WaitFor(IRenderedComponent<Routes> page, Action assertion) => page.WaitForAssertion(assertion, TimeSpan.FromSeconds(10));
 }

@@ -1,0 +1,109 @@
+namespace IxleLix.Tests.Jobs;
+
+/// <summary>
+/// The site's own pages and the parts of the layout every page shows
+/// </summary>
+public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
+{
+    [Fact]
+    public void J1_HomeShowsHeaderFavouritesRadioEpisodesAndNews()
+    {
+        var page = Open("/");
+
+        WaitFor(page, () =>
+        {
+            Assert.Single(page.FindAll(".header #logo"));
+            Assert.NotEmpty(page.FindAll("#hero-imageblocks img"));
+            Assert.NotNull(page.Find(".favourites-promo"));
+            Assert.Contains("Terra One", page.Find(".home-section:nth-child(2)").TextContent);
+            Assert.NotEmpty(page.FindAll(".home-section:nth-child(3) .tp-home-block-info"));
+            Assert.NotEmpty(page.FindAll(".home-section:nth-child(4) .tp-home-block-info"));
+            Assert.NotEmpty(page.FindAll(".news-block a"));
+        });
+    }
+
+    [Fact]
+    public void J2_ChannelsListsChannelsAndTheOtherStationsAndShows()
+    {
+        var page = Open("/channels");
+
+        WaitFor(page, () =>
+        {
+            Assert.Equal(["/channels/terra", "/channels/originals", "/radio/arcade-nights", "/shows/boss-rush"],
+                page.FindAll(".channel-block-content").Select(c => c.ParentElement!.GetAttribute("href")));
+        });
+    }
+
+    [Fact]
+    public void J4_RadioListsStationsWithNowPlayingAndOffAir()
+    {
+        var page = Open("/radio");
+
+        WaitFor(page, () =>
+        {
+            var stations = page.FindAll(".radiostation-block");
+            Assert.Equal(4, stations.Count);
+            Assert.Contains("currently off-air", stations.Single(s => s.TextContent.Contains("Terra Chill")).TextContent);
+            Assert.Equal(3, page.FindAll(".radiostation-block .fa-circle-play").Count);
+        });
+    }
+
+    [Fact]
+    public void J6_ShowsListsShowsWithTotalEpisodeCount()
+    {
+        var page = Open("/shows");
+
+        WaitFor(page, () =>
+        {
+            Assert.Equal(["Boss Rush", "Chapter Select", "Late and Live"], page.FindAll(".show-block-title h3").Select(h => h.TextContent));
+            Assert.True(int.Parse(page.Find(".episodecount-block strong").TextContent) > 0);
+        });
+    }
+
+    [Fact]
+    public void J15_AboutRotatesTheChannelImages()
+    {
+        var page = Open("/about");
+        string ChannelImage() => page.FindAll(".about-image img")[1].GetAttribute("src")!;
+
+        WaitFor(page, () => Assert.EndsWith("/images/channels/terra.png", ChannelImage()));
+        WaitFor(page, () => Assert.EndsWith("/images/channels/originals.png", ChannelImage()));
+    }
+
+    [Fact]
+    public void J16_SupportListsSupportersAndTheFooterThanksThem()
+    {
+        var page = Open("/support");
+
+        WaitFor(page, () =>
+        {
+            Assert.NotEmpty(page.FindAll(".current-supporters li"));
+            Assert.StartsWith("Supported by", page.Find(".footer .mt-1 span").TextContent);
+        });
+    }
+
+    [Fact]
+    public void J17_HeaderMenuMoreLinksAndMobileNav()
+    {
+        var page = Open("/shows");
+
+        Assert.Equal(["/", "/channels", "/radio", "/shows"], page.FindAll(".header-menu-links .d-md-block .links > a").Select(a => a.GetAttribute("href")));
+        Assert.Contains("active", page.Find(".header-menu-links .d-md-block a.shows").ClassName);
+
+        page.Find(".header-menu-links .nav-non-link").Click();
+        Assert.Equal(2, page.FindAll(".more-links").Count);
+
+        page.Find(".header-menu-links .hamburger").Click();
+        Assert.NotNull(page.Find("#mobile-nav"));
+        page.Find("#mobile-nav a.radio").Click();
+        Assert.Empty(page.FindAll("#mobile-nav"));
+    }
+
+    [Fact]
+    public void J19_PrototypeEpisodePage()
+    {
+        var page = Open("/shows/late-and-live/any-episode/base");
+
+        Assert.Contains("Late and Live", page.Find(".page h4").TextContent);
+    }
+}
