@@ -356,8 +356,7 @@ public class PlayerService : IDisposable
     private async Task PlayChapter(EpisodeChapterDto chapter)
     {
         _updateChapterTitle = false;
-        NowPlaying!.ChapterId = chapter.ChapterId;
-        NowPlaying.ChapterTitle = chapter.ChapterTitle;
+        UpdateNowPlaying(chapter);
 
         await SetCurrentTime(chapter.ChapterStartTime);
         await Play();

@@ -2,6 +2,7 @@ using System.Net.Http.Json;
 using IxleLix.App.Components.Components.Radio;
 using IxleLix.App.Components.Components.Shows;
 using IxleLix.Shared.DataTransferObjects.News;
+using IxleLix.Shared.DataTransferObjects.Player;
 
 namespace IxleLix.Tests.Jobs;
 
@@ -66,6 +67,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
 
         WaitFor(page, () => Assert.Equal(540d, (double)JSInterop.VerifyInvoke("setCurrentTime").Arguments[0]!));
         Assert.EndsWith(".wav", (string)JSInterop.VerifyInvoke("playSource").Arguments[0]!);
+        Assert.Equal("Terra's Theme", ((MediaSessionMetadataDto)JSInterop.Invocations["setPlayerMetadata"][^1].Arguments[0]!).Title);
     }
 
     [Fact]
