@@ -32,6 +32,12 @@ public abstract class IxleLixTestContext : BunitContext, IAsyncLifetime
             LocalStorage[(string)args[0]!] = (string)args[1]!;
             return null!;
         }, isVoid: true));
+        // Seeking the audio element reports the new time back, as its timeupdate event does
+        JSInterop.AddInvocationHandler(new BrowserFunction<IJSVoidResult>("setCurrentTime", args =>
+        {
+            PlayerService.UpdateNowPlayingTime((double)args[0]!);
+            return null!;
+        }, isVoid: true));
         JSInterop.Setup<int>("getTimezoneOffset").SetResult(-(int)TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMinutes);
         JSInterop.Setup<string>("getUserAgent").SetResult("Mozilla/5.0 (X11; Linux x86_64) Chrome/156.0 Safari/537.36");
         JSInterop.SetupModule("./_content/Syncfusion.Blazor/mediaquery.js").Setup<string>("watch", _ => true).SetResult("NotMobile");

@@ -86,7 +86,8 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
         WaitFor(page, () => Assert.Equal(1200d, (double)JSInterop.VerifyInvoke("setCurrentTime").Arguments[0]!));
 
         page.Find(".d-lg-block .mainplayer-controls-buttons .fa-forward-step").Click();
-        WaitFor(page, () => Assert.Equal(1080d, (double)JSInterop.Invocations["setCurrentTime"][^1].Arguments[0]!));
+        WaitFor(page, () => Assert.Equal("Outro", page.Find(".bottomplayer-nowplaying-tracktitle").TextContent));
+        Assert.Equal(1620d, (double)JSInterop.Invocations["setCurrentTime"][^1].Arguments[0]!);
 
         page.Find(".d-lg-block .mainplayer-volume input").Change("35");
         WaitFor(page, () => Assert.Equal("35", LocalStorage["playerVolume"]));
