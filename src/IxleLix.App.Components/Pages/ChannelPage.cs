@@ -49,7 +49,7 @@ public class HubPage : ComponentBase
         }
     }
 
-    protected override async Task OnInitializedAsync()
+    protected override async Task OnParametersSetAsync()
     {
        await GetHubInformationAsync();
     }

@@ -29,7 +29,7 @@ public class ShowPage : ComponentBase
             ? "unknown"
             : EpisodesYear?.ToString();
 
-    protected override async Task OnInitializedAsync()
+    protected override async Task OnParametersSetAsync()
     {
         _isLoading = true;
         _showPageData = await ShowDataService.GetShowPageDataAsync(ShowSlug);

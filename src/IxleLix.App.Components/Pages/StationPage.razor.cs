@@ -21,7 +21,7 @@ public class StationPage : ComponentBase
     private bool _isLoading = true;
     private RadioStationPageDto _radioStationPageData = null!;
 
-    protected override async Task OnInitializedAsync()
+    protected override async Task OnParametersSetAsync()
     {
         await GetStationInformationAsync();
     }

@@ -23,6 +23,10 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
             Assert.Equal(["2026", "2025", "Unknown"], page.FindAll(".year-selector-container option").Select(o => o.TextContent));
             Assert.NotEmpty(page.FindComponents<EpisodeListBlock>());
         });
+
+        // A link to another hub reuses the page with the new slug
+        Navigate("/channels/originals");
+        WaitFor(page, () => Assert.Equal("IxleLix Originals", page.Find(".channel-info h1").TextContent));
     }
 
     [Fact]
@@ -34,6 +38,9 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
 
         Assert.Equal("Terra One", page.Find(".content-header-title h1").TextContent);
         WaitFor(page, () => Assert.NotEqual(nowPlaying, page.Find(".station-header-nowplaying-trackinfo").TextContent));
+
+        Navigate("/radio/terra-chill");
+        WaitFor(page, () => Assert.Equal("Terra Chill", page.Find(".content-header-title h1").TextContent));
     }
 
     [Fact]
@@ -51,6 +58,13 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
 
         Assert.EndsWith("/shows/late-and-live/unknown", (string)JSInterop.VerifyInvoke("history.pushState").Arguments[2]!);
         WaitFor(page, () => Assert.Equal("The Lost Tapes", Assert.Single(page.FindComponents<EpisodeListBlock>()).Instance.Episode.EpisodeTitle));
+
+        Navigate("/shows/boss-rush");
+        WaitFor(page, () => Assert.Equal("Boss Rush", page.Find(".content-header-title h1").TextContent));
+
+        // A show with no episodes yet has no years to choose from
+        var episodeList = Render<EpisodeList>(p => p.Add(l => l.Years, []));
+        Assert.Empty(episodeList.Markup.Trim());
     }
 
     [Fact]
@@ -107,5 +121,9 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
 
         WaitFor(page, () => Assert.Equal(featured.Headline, page.Find(".page h1").TextContent));
         Assert.NotNull(page.Find(".news-header"));
+
+        var next = (await client.GetFromJsonAsync<List<FeaturedNewsItemDto>>("api/news/featured"))![1];
+        Navigate(next.PostLink);
+        WaitFor(page, () => Assert.Equal(next.Headline, page.Find(".page h1").TextContent));
     }
 }

@@ -110,6 +110,11 @@ public class EpisodeList : ComponentBase
         var utcOffset = await TimeZoneService.GetUtcOffset();
         _utcOffset = utcOffset;
 
+        if (Years.Count == 0)
+        {
+            return;
+        }
+
         _selectedYear = DefaultYear == "unknown" ? "Unknown" : DefaultYear ?? Years.First();
         await GetEpisodesForSelectedYear();
     }
