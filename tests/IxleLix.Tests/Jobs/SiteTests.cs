@@ -1,3 +1,5 @@
+using IxleLix.App.Components.Components.Home;
+
 namespace IxleLix.Tests.Jobs;
 
 /// <summary>
@@ -20,6 +22,9 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
             Assert.NotEmpty(page.FindAll(".home-section:nth-child(4) .tp-home-block-info"));
             Assert.NotEmpty(page.FindAll(".news-block a"));
         });
+
+        var selection = Render<HomeFavouritesSelection>(p => p.Add(s => s.Favourites, [new() { ContentImageUrl = "/a.png" }, new() { ContentImageUrl = "/b.png" }]));
+        Assert.Equal(["/a.png", "/b.png"], selection.FindAll("img").Select(i => i.GetAttribute("src")));
     }
 
     [Fact]

@@ -30,16 +30,6 @@ public class HomeFavouritesSelection : ComponentBase
                 __builder.AddAttribute(12, "b-tbg17d3gp5");
                 __builder.CloseElement();
                 __builder.CloseElement();
-                __builder.AddMarkupContent(13, "\r\n                ");
-                __builder.OpenElement(14, "div");
-                __builder.AddAttribute(15, "class", "col-3 mb-3");
-                __builder.AddAttribute(16, "b-tbg17d3gp5");
-                __builder.OpenElement(17, "img");
-                __builder.AddAttribute(18, "src", favourite.ContentImageUrl);
-                __builder.AddAttribute(19, "style", "width:100%;");
-                __builder.AddAttribute(20, "b-tbg17d3gp5");
-                __builder.CloseElement();
-                __builder.CloseElement();
             }
             __builder.CloseElement();
         }
