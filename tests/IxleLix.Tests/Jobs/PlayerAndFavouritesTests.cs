@@ -1,5 +1,7 @@
 using System.Text.Json;
 using IxleLix.App.Components.Components.Home;
+using IxleLix.App.Components.Services;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace IxleLix.Tests.Jobs;
 
@@ -36,6 +38,10 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
         page.FindAll(".tp-content-block-closebutton")[0].PointerDown();
         Assert.Equal([TerraOneId], StoredFavourites());
         WaitFor(page, () => Assert.Single(page.FindComponents<FavouriteBlock>()));
+
+        // Leaving the page lets go of its handler
+        Navigate("/");
+        Assert.Null(Services.GetRequiredService<FavouritesService>().FavouriteRemoved);
     }
 
     [Fact]

@@ -9,7 +9,7 @@ using IxleLix.Shared.DataTransferObjects.Favourites;
 
 namespace IxleLix.App.Components.Components.Favourites;
 
-public class Favourites : ComponentBase
+public class Favourites : ComponentBase, IDisposable
 {
     private bool _isEditMode;
 
@@ -163,6 +163,11 @@ public class Favourites : ComponentBase
         _favouritesList = await FavouritesDataService.GetFavouritesListAsync(favouriteContentIdsList);
 
         _isLoading = false;
+    }
+
+    public void Dispose()
+    {
+        FavouritesService.FavouriteRemoved -= OnFavouriteDeleted;
     }
 
     private void OnFavouriteDeleted(Guid contentId)
