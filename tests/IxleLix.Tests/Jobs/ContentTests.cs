@@ -115,14 +115,15 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     public async Task J11_NewsItemPage()
     {
         using var client = new HttpClient { BaseAddress = new Uri(api.Url) };
-        var featured = (await client.GetFromJsonAsync<List<FeaturedNewsItemDto>>("api/news/featured"))![0];
+        var featuredList = (await client.GetFromJsonAsync<List<FeaturedNewsItemDto>>("api/news/featured"))!;
+        var featured = featuredList[0];
 
         var page = Open(featured.PostLink);
 
         WaitFor(page, () => Assert.Equal(featured.Headline, page.Find(".page h1").TextContent));
         Assert.NotNull(page.Find(".news-header"));
 
-        var next = (await client.GetFromJsonAsync<List<FeaturedNewsItemDto>>("api/news/featured"))![1];
+        var next = featuredList[1];
         Navigate(next.PostLink);
         WaitFor(page, () => Assert.Equal(next.Headline, page.Find(".page h1").TextContent));
     }
