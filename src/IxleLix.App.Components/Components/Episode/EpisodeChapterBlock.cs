@@ -50,7 +50,7 @@ namespace IxleLix.App.Components.Components.Episode
             __builder.AddAttribute(2, "b-5aepmthpzp");
             __builder.OpenElement(3, "div");
             __builder.AddAttribute(4, "class", "tp-content-subitem-block chapter-block");
-            __builder.AddAttribute<MouseEventArgs>(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object)this, () => {
+            __builder.AddAttribute<MouseEventArgs>(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => {
             return PlayerService.PlayEpisode(EpisodeData, Chapter);
         }));
             __builder.AddAttribute(6, "b-5aepmthpzp");
@@ -133,7 +133,7 @@ namespace IxleLix.App.Components.Components.Episode
                     __builder.AddAttribute(47, "class", "chapter-requestedby");
                     __builder.AddAttribute(48, "b-5aepmthpzp");
                     __builder.OpenComponent<IxleLix.App.Components.Components.Player.TrackRequestedBy>(49);
-                    __builder.AddComponentParameter(50, "RequestedBy", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Chapter.TrackRequestedBy));
+                    __builder.AddComponentParameter(50, "RequestedBy", Chapter.TrackRequestedBy);
                     __builder.CloseComponent();
                     __builder.CloseElement();
                 }
@@ -144,7 +144,7 @@ namespace IxleLix.App.Components.Components.Episode
                     __builder.AddAttribute(52, "class", "chapter-explicit");
                     __builder.AddAttribute(53, "b-5aepmthpzp");
                     __builder.OpenComponent<ExplicitPill>(54);
-                    __builder.AddComponentParameter(55, "Type", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<IxleLix.Shared.ExplicitPillType>(IxleLix.Shared.ExplicitPillType.Chapter));
+                    __builder.AddComponentParameter(55, "Type", IxleLix.Shared.ExplicitPillType.Chapter);
                     __builder.CloseComponent();
                     __builder.CloseElement();
                 }

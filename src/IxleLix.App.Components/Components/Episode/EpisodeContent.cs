@@ -97,20 +97,20 @@ namespace IxleLix.App.Components.Components.Episode
                 foreach (EpisodeChapterDto chapter in Data.Chapters)
                 {
                     __builder.OpenComponent<EpisodeChapterBlock>(32);
-                    __builder.AddComponentParameter(33, "Chapter", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EpisodeChapterDto>(chapter));
-                    __builder.AddComponentParameter(34, "EpisodeData", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EpisodePageDto>(Data));
+                    __builder.AddComponentParameter(33, "Chapter", chapter);
+                    __builder.AddComponentParameter(34, "EpisodeData", Data);
                     __builder.CloseComponent();
                 }
                 __builder.CloseElement();
             }
 
             __builder.OpenComponent<ShowListenOnPlatformsBlock>(35);
-            __builder.AddComponentParameter(36, "DownloadLink", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Data.DownloadEpisodeFileUrl));
-            __builder.AddComponentParameter(37, "ExternalLinks", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<List<ShowExternalLinkDto>>(Data.ShowExternalLinks));
-            __builder.AddComponentParameter(38, "MediaType", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<IxleLix.Shared.MediaType>(Data.MediaType));
-            __builder.AddComponentParameter(39, "PodcastFeedUrl", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Data.ShowPodcastFeedUrl));
-            __builder.AddComponentParameter(40, "ShowName", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Data.ShowTitle));
-            __builder.AddComponentParameter(41, "ShowThreeColumnsOnLargeScreens", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+            __builder.AddComponentParameter(36, "DownloadLink", Data.DownloadEpisodeFileUrl);
+            __builder.AddComponentParameter(37, "ExternalLinks", Data.ShowExternalLinks);
+            __builder.AddComponentParameter(38, "MediaType", Data.MediaType);
+            __builder.AddComponentParameter(39, "PodcastFeedUrl", Data.ShowPodcastFeedUrl);
+            __builder.AddComponentParameter(40, "ShowName", Data.ShowTitle);
+            __builder.AddComponentParameter(41, "ShowThreeColumnsOnLargeScreens", true);
             __builder.CloseComponent();
             __builder.CloseElement();
         }

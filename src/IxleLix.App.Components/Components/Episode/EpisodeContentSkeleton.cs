@@ -18,9 +18,9 @@ namespace IxleLix.App.Components.Components.Episode
             __builder.AddAttribute(7, "class", "mb-2");
             __builder.AddAttribute(8, "b-68bqwbniof");
             __builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(9);
-            __builder.AddComponentParameter(10, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Rectangle));
-            __builder.AddComponentParameter(11, "Height", (object)"2.5rem");
-            __builder.AddComponentParameter(12, "Width", (object)"100%");
+            __builder.AddComponentParameter(10, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Rectangle);
+            __builder.AddComponentParameter(11, "Height", "2.5rem");
+            __builder.AddComponentParameter(12, "Width", "100%");
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.AddMarkupContent(13, "\r\n\r\n        ");
@@ -28,9 +28,9 @@ namespace IxleLix.App.Components.Components.Episode
             __builder.AddAttribute(15, "class", "episode-description");
             __builder.AddAttribute(16, "b-68bqwbniof");
             __builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(17);
-            __builder.AddComponentParameter(18, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Rectangle));
-            __builder.AddComponentParameter(19, "Height", (object)"7.5rem");
-            __builder.AddComponentParameter(20, "Width", (object)"100%");
+            __builder.AddComponentParameter(18, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Rectangle);
+            __builder.AddComponentParameter(19, "Height", "7.5rem");
+            __builder.AddComponentParameter(20, "Width", "100%");
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();

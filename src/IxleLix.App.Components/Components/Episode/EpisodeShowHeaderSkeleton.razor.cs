@@ -20,7 +20,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(14, "class", "me-3");
 			__builder.AddAttribute(15, "b-1lragz2ppi");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(16);
-			__builder.AddComponentParameter(17, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Rectangle));
+			__builder.AddComponentParameter(17, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Rectangle);
 			__builder.AddComponentParameter(18, "Height", "60px");
 			__builder.AddComponentParameter(19, "Width", "60px");
 			__builder.CloseComponent();
@@ -30,7 +30,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(22, "class", "flex-grow-1");
 			__builder.AddAttribute(23, "b-1lragz2ppi");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(24);
-			__builder.AddComponentParameter(25, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(25, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(26, "Height", "2rem");
 			__builder.AddComponentParameter(27, "Width", "75%");
 			__builder.CloseComponent();

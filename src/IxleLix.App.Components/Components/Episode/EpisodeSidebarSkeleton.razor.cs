@@ -14,7 +14,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(7, "class", "episode-image");
 			__builder.AddAttribute(8, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(9);
-			__builder.AddComponentParameter(10, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Rectangle));
+			__builder.AddComponentParameter(10, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Rectangle);
 			__builder.AddComponentParameter(11, "Width", "100%");
 			__builder.AddComponentParameter(12, "Height", "100%");
 			__builder.CloseComponent();
@@ -32,7 +32,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.OpenElement(23, "div");
 			__builder.AddAttribute(24, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(25);
-			__builder.AddComponentParameter(26, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(26, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(27, "Height", "4rem");
 			__builder.AddComponentParameter(28, "Width", "100%");
 			__builder.CloseComponent();
@@ -45,7 +45,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(34, "class", "episode-date");
 			__builder.AddAttribute(35, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(36);
-			__builder.AddComponentParameter(37, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(37, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(38, "Height", "1.5rem");
 			__builder.AddComponentParameter(39, "Width", "50%");
 			__builder.CloseComponent();
@@ -54,7 +54,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.OpenElement(41, "div");
 			__builder.AddAttribute(42, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(43);
-			__builder.AddComponentParameter(44, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(44, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(45, "Height", "1.5rem");
 			__builder.AddComponentParameter(46, "Width", "50%");
 			__builder.CloseComponent();
@@ -82,7 +82,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(61, "class", "episode-image");
 			__builder.AddAttribute(62, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(63);
-			__builder.AddComponentParameter(64, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Rectangle));
+			__builder.AddComponentParameter(64, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Rectangle);
 			__builder.AddComponentParameter(65, "Width", "100%");
 			__builder.AddComponentParameter(66, "Height", "100%");
 			__builder.CloseComponent();
@@ -94,7 +94,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.OpenElement(71, "div");
 			__builder.AddAttribute(72, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(73);
-			__builder.AddComponentParameter(74, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(74, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(75, "Height", "4rem");
 			__builder.AddComponentParameter(76, "Width", "100%");
 			__builder.CloseComponent();
@@ -107,7 +107,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.AddAttribute(82, "class", "episode-date");
 			__builder.AddAttribute(83, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(84);
-			__builder.AddComponentParameter(85, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(85, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(86, "Height", "1.5rem");
 			__builder.AddComponentParameter(87, "Width", "50%");
 			__builder.CloseComponent();
@@ -116,7 +116,7 @@ namespace IxleLix.App.Components.Components.Episode
 			__builder.OpenElement(89, "div");
 			__builder.AddAttribute(90, "b-5hhf858v7f");
 			__builder.OpenComponent<Syncfusion.Blazor.Notifications.SfSkeleton>(91);
-			__builder.AddComponentParameter(92, "Shape", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Syncfusion.Blazor.Notifications.SkeletonType>(Syncfusion.Blazor.Notifications.SkeletonType.Text));
+			__builder.AddComponentParameter(92, "Shape", Syncfusion.Blazor.Notifications.SkeletonType.Text);
 			__builder.AddComponentParameter(93, "Height", "1.5rem");
 			__builder.AddComponentParameter(94, "Width", "50%");
 			__builder.CloseComponent();

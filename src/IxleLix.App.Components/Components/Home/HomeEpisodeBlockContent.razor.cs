@@ -17,11 +17,11 @@ public class HomeEpisodeBlockContent : ComponentBase
         __builder.AddAttribute(1, "class", "tp-home-block-image");
         __builder.AddAttribute(2, "b-xisoyaxjqz");
         __builder.OpenComponent<ContentImage>(3);
-        __builder.AddComponentParameter(4, "AlternativeText", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Episode.EpisodeTitle));
-        __builder.AddComponentParameter(5, "EpisodeId", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Nullable<System.Guid>>(new System.Nullable<System.Guid>(Episode.EpisodeId)));
-        __builder.AddComponentParameter(6, "ImageUrl", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Episode.EpisodeImageUrl));
-        __builder.AddComponentParameter(7, "ShowFavouriteControl", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false));
-        __builder.AddComponentParameter(8, "ShowPlaybackControl", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(ShowPlaybackControl));
+        __builder.AddComponentParameter(4, "AlternativeText", Episode.EpisodeTitle);
+        __builder.AddComponentParameter(5, "EpisodeId", Episode.EpisodeId);
+        __builder.AddComponentParameter(6, "ImageUrl", Episode.EpisodeImageUrl);
+        __builder.AddComponentParameter(7, "ShowFavouriteControl", false);
+        __builder.AddComponentParameter(8, "ShowPlaybackControl", ShowPlaybackControl);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.AddMarkupContent(9, "\r\n");
@@ -62,7 +62,7 @@ public class HomeEpisodeBlockContent : ComponentBase
             if (Episode.Explicit)
             {
                 __builder.OpenComponent<ExplicitPill>(33);
-                __builder.AddComponentParameter(34, "Type", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<ExplicitPillType>(ExplicitPillType.Isolated));
+                __builder.AddComponentParameter(34, "Type", ExplicitPillType.Isolated);
                 __builder.CloseComponent();
             }
             if (Episode.HubLinks.Count > 0)
@@ -70,7 +70,7 @@ public class HomeEpisodeBlockContent : ComponentBase
                 foreach (EpisodeHubLinkDto episodeHubLink in Episode.HubLinks)
                 {
                     __builder.OpenComponent<HubPill>(35);
-                    __builder.AddComponentParameter(36, "EpisodeHubLink", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EpisodeHubLinkDto>(episodeHubLink));
+                    __builder.AddComponentParameter(36, "EpisodeHubLink", episodeHubLink);
                     __builder.CloseComponent();
                 }
             }

@@ -97,7 +97,7 @@ public class HomeFavourites : ComponentBase
                     __builder.AddAttribute(33, "class", "col-12 col-md-4 col-lg-3");
                     __builder.AddAttribute(34, "b-0oppmmbb3l");
                     __builder.OpenComponent<FavouriteBlock>(35);
-                    __builder.AddComponentParameter(36, "Favourite", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<FavouriteDto>(favourite));
+                    __builder.AddComponentParameter(36, "Favourite", favourite);
                     __builder.CloseComponent();
                     __builder.CloseElement();
                 }
@@ -110,7 +110,7 @@ public class HomeFavourites : ComponentBase
                     __builder.AddAttribute(38, "class", "col-12 col-md-4 col-lg-3");
                     __builder.AddAttribute(39, "b-0oppmmbb3l");
                     __builder.OpenComponent<FavouriteBlock>(40);
-                    __builder.AddComponentParameter(41, "Favourite", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<FavouriteDto>(favourite));
+                    __builder.AddComponentParameter(41, "Favourite", favourite);
                     __builder.CloseComponent();
                     __builder.CloseElement();
                 }
@@ -118,7 +118,7 @@ public class HomeFavourites : ComponentBase
                 __builder.AddAttribute(43, "class", "col-12 col-lg-3");
                 __builder.AddAttribute(44, "b-0oppmmbb3l");
                 __builder.OpenComponent<HomeFavouritesOverflowBlock>(45);
-                __builder.AddComponentParameter(46, "OverflowFavourites", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<IEnumerable<FavouriteDto>>(Enumerable.Skip<FavouriteDto>((IEnumerable<FavouriteDto>)_favourites, 3)));
+                __builder.AddComponentParameter(46, "OverflowFavourites", Enumerable.Skip<FavouriteDto>((IEnumerable<FavouriteDto>)_favourites, 3));
                 __builder.CloseComponent();
                 __builder.CloseElement();
             }

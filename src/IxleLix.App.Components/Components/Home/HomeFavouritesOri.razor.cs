@@ -82,7 +82,7 @@ public class HomeFavouritesOri : ComponentBase
                 __builder.AddAttribute(13, "b-nw4rkhmg11");
                 __builder.OpenElement(14, "img");
                 __builder.AddAttribute(15, "src", favourite.ContentImageUrl);
-                __builder.AddAttribute(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, (System.Action)(() => SetFavouriteActive(favourite.ContentId))));
+                __builder.AddAttribute(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Action)(() => SetFavouriteActive(favourite.ContentId))));
                 __builder.AddAttribute(17, "b-nw4rkhmg11");
                 __builder.CloseElement();
                 __builder.CloseElement();
@@ -108,7 +108,7 @@ public class HomeFavouritesOri : ComponentBase
             __builder.OpenElement(33, "div");
             __builder.AddAttribute(34, "b-nw4rkhmg11");
             __builder.OpenComponent<ShowOutput>(35);
-            __builder.AddComponentParameter(36, "ShowTitle", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_selectedFavourite.RadioStation.NowPlayingShowTitle));
+            __builder.AddComponentParameter(36, "ShowTitle", _selectedFavourite.RadioStation.NowPlayingShowTitle);
             __builder.CloseComponent();
             if (string.IsNullOrEmpty(_selectedFavourite.RadioStation.NowPlayingArtist) && string.IsNullOrEmpty(_selectedFavourite.RadioStation.NowPlayingAlbum))
             {
@@ -126,13 +126,13 @@ public class HomeFavouritesOri : ComponentBase
                 __builder.CloseElement();
             }
             __builder.OpenComponent<TrackAlbumArtistOutput>(44);
-            __builder.AddComponentParameter(45, "Album", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_selectedFavourite.RadioStation.NowPlayingAlbum));
-            __builder.AddComponentParameter(46, "Artist", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_selectedFavourite.RadioStation.NowPlayingArtist));
+            __builder.AddComponentParameter(45, "Album", _selectedFavourite.RadioStation.NowPlayingAlbum);
+            __builder.AddComponentParameter(46, "Artist", _selectedFavourite.RadioStation.NowPlayingArtist);
             __builder.CloseComponent();
             if (!string.IsNullOrEmpty(_selectedFavourite.RadioStation.NowPlayingRequestedBy))
             {
                 __builder.OpenComponent<TrackRequestedBy>(47);
-                __builder.AddComponentParameter(48, "RequestedBy", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_selectedFavourite.RadioStation.NowPlayingRequestedBy));
+                __builder.AddComponentParameter(48, "RequestedBy", _selectedFavourite.RadioStation.NowPlayingRequestedBy);
                 __builder.CloseComponent();
             }
             __builder.CloseElement();
@@ -148,7 +148,7 @@ public class HomeFavouritesOri : ComponentBase
             __builder.AddMarkupContent(53, "\r\n        No favourites saved yet.\r\n        ");
             __builder.OpenElement(54, "button");
             __builder.AddAttribute(55, "class", "btn btn-primary");
-            __builder.AddAttribute(56, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, (System.Func<System.Threading.Tasks.Task>)(() => Setup())));
+            __builder.AddAttribute(56, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Func<System.Threading.Tasks.Task>)(() => Setup())));
             __builder.AddAttribute(57, "b-nw4rkhmg11");
             __builder.AddContent(58, "Setup favourites");
             __builder.CloseElement();

@@ -42,7 +42,7 @@ public class HomeLatestEpisodes : ComponentBase
         else
         {
             __builder.OpenComponent<HomeEpisodeBlocksList>(8);
-            __builder.AddComponentParameter(9, "Episodes", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.List<IxleLix.Shared.DataTransferObjects.Episodes.EpisodeDto>>(_latestEpisodesList));
+            __builder.AddComponentParameter(9, "Episodes", _latestEpisodesList);
             __builder.CloseComponent();
         }
     }

@@ -30,8 +30,8 @@ public class FooterLinks : ComponentBase
         __builder.AddAttribute(16, "class", "footer-logo");
         __builder.AddAttribute(17, "b-0ji9pd59uw");
         __builder.OpenComponent<ContentImage>(18);
-        __builder.AddComponentParameter(19, "ImageUrl", ((object)("/_content/IxleLix.App.Components/images/logos/channel_logo.webp")));
-        __builder.AddComponentParameter(20, "AlternativeText", ((object)("IxleLix")));
+        __builder.AddComponentParameter(19, "ImageUrl", "/_content/IxleLix.App.Components/images/logos/channel_logo.webp");
+        __builder.AddComponentParameter(20, "AlternativeText", "IxleLix");
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.CloseElement();

@@ -44,8 +44,8 @@ public class RadioStations : ComponentBase, IDisposable
         else
         {
             __builder.OpenComponent<RadioStationsList>(5);
-            __builder.AddComponentParameter(6, "RadioStations", (object)this._radioStationsList);
-            __builder.AddComponentParameter(7, "ShowChannelChip", (object)true);
+            __builder.AddComponentParameter(6, "RadioStations", this._radioStationsList);
+            __builder.AddComponentParameter(7, "ShowChannelChip", true);
             __builder.CloseComponent();
         }
     }

@@ -33,15 +33,15 @@ public class ShowHeader : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<IxleLix.App.Components.Components.Layout.ContentHeader>(0);
-        __builder.AddComponentParameter(1, "ChannelName", (object)Data.ChannelName);
-        __builder.AddComponentParameter(2, "ChannelSlug", (object)Data.ChannelSlug);
-        __builder.AddComponentParameter(3, "ContentId", (object)Data.ShowId);
-        __builder.AddComponentParameter(4, "ContentType", (object)global::IxleLix.Shared.ContentType.Show);
-        __builder.AddComponentParameter(5, "Description", (object)Data.ShowDescription);
-        __builder.AddComponentParameter(6, "HeroImageUrl", (object)Data.ShowHeroImageUrl);
-        __builder.AddComponentParameter(7, "HeroTextColour", (object)Data.PageHeroTextColour);
-        __builder.AddComponentParameter(8, "ImageUrl", (object)Data.ShowImageUrl);
-        __builder.AddComponentParameter(9, "Name", (object)Data.ShowName);
+        __builder.AddComponentParameter(1, "ChannelName", Data.ChannelName);
+        __builder.AddComponentParameter(2, "ChannelSlug", Data.ChannelSlug);
+        __builder.AddComponentParameter(3, "ContentId", Data.ShowId);
+        __builder.AddComponentParameter(4, "ContentType", IxleLix.Shared.ContentType.Show);
+        __builder.AddComponentParameter(5, "Description", Data.ShowDescription);
+        __builder.AddComponentParameter(6, "HeroImageUrl", Data.ShowHeroImageUrl);
+        __builder.AddComponentParameter(7, "HeroTextColour", Data.PageHeroTextColour);
+        __builder.AddComponentParameter(8, "ImageUrl", Data.ShowImageUrl);
+        __builder.AddComponentParameter(9, "Name", Data.ShowName);
         __builder.CloseComponent();
         __builder.AddMarkupContent(10, "\r\n\r\n");
         __builder.OpenElement(11, "div");
@@ -56,14 +56,14 @@ public class ShowHeader : ComponentBase
         if (_activeBreakpoint == "Mobile")
         {
             __builder.OpenComponent<EpisodeListBlock>(20);
-            __builder.AddComponentParameter(21, "Episode", (object)LatestEpisode);
-            __builder.AddComponentParameter(22, "IsLatestEpisode", (object)true);
+            __builder.AddComponentParameter(21, "Episode", LatestEpisode);
+            __builder.AddComponentParameter(22, "IsLatestEpisode", true);
             __builder.CloseComponent();
         }
         else
         {
             __builder.OpenComponent<LatestEpisodeBlock>(23);
-            __builder.AddComponentParameter(24, "LatestEpisode", (object)LatestEpisode);
+            __builder.AddComponentParameter(24, "LatestEpisode", LatestEpisode);
             __builder.CloseComponent();
         }
         __builder.CloseElement();
@@ -75,9 +75,9 @@ public class ShowHeader : ComponentBase
         __builder.OpenElement(30, "div");
         __builder.AddAttribute(31, "b-klftebycqe");
         __builder.OpenComponent<ShowListenOnPlatformsBlock>(32);
-        __builder.AddComponentParameter(33, "ExternalLinks", (object)Data.ExternalLinks);
-        __builder.AddComponentParameter(34, "PodcastFeedUrl", (object)Data.PodcastFeedUrl);
-        __builder.AddComponentParameter(35, "ShowName", (object)Data.ShowName);
+        __builder.AddComponentParameter(33, "ExternalLinks", Data.ExternalLinks);
+        __builder.AddComponentParameter(34, "PodcastFeedUrl", Data.PodcastFeedUrl);
+        __builder.AddComponentParameter(35, "ShowName", Data.ShowName);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.AddMarkupContent(36, "\r\n            ");
@@ -85,7 +85,7 @@ public class ShowHeader : ComponentBase
         __builder.AddAttribute(38, "class", "flex-grow-0 flex-shrink-0");
         __builder.AddAttribute(39, "b-klftebycqe");
         __builder.OpenComponent<IxleLix.App.Components.Components.Layout.ContentSupportBlock>(40);
-        __builder.AddComponentParameter(41, "SupportLinks", (object)Data.SupportLinks);
+        __builder.AddComponentParameter(41, "SupportLinks", Data.SupportLinks);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.AddMarkupContent(42, "\r\n            ");
@@ -93,7 +93,7 @@ public class ShowHeader : ComponentBase
         __builder.AddAttribute(44, "class", "flex-grow-1");
         __builder.AddAttribute(45, "b-klftebycqe");
         __builder.OpenComponent<IxleLix.App.Components.Components.Layout.ContentFollowBlock>(46);
-        __builder.AddComponentParameter(47, "SocialLinks", (object)Data.SocialLinks);
+        __builder.AddComponentParameter(47, "SocialLinks", Data.SocialLinks);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.CloseElement();
@@ -101,8 +101,8 @@ public class ShowHeader : ComponentBase
         __builder.CloseElement();
         __builder.AddMarkupContent(48, "\r\n\r\n");
         __builder.OpenComponent<SfMediaQuery>(49);
-        __builder.AddComponentParameter(50, "MediaBreakpoints", (object)_mediaBreakpointsList);
-        __builder.AddComponentParameter(51, "ActiveBreakpoint", (object)_activeBreakpoint);
+        __builder.AddComponentParameter(50, "MediaBreakpoints", _mediaBreakpointsList);
+        __builder.AddComponentParameter(51, "ActiveBreakpoint", _activeBreakpoint);
         __builder.AddComponentParameter(52, "ActiveBreakpointChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => _activeBreakpoint = __value, _activeBreakpoint)));
         __builder.CloseComponent();
     }

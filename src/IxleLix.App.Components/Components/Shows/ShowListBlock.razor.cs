@@ -39,7 +39,7 @@ public class ShowListBlock : ComponentBase
         __builder.CloseElement();
         __builder.AddMarkupContent(15, "\r\n                ");
         __builder.OpenComponent<FavouriteToggle>(16);
-        __builder.AddComponentParameter(17, "ContentId", (object)this.Show.ShowId);
+        __builder.AddComponentParameter(17, "ContentId", this.Show.ShowId);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.AddMarkupContent(18, "\r\n            ");
@@ -85,7 +85,7 @@ public class ShowListBlock : ComponentBase
             if (this.Show.IsExplicit)
             {
                 __builder.OpenComponent<ExplicitPill>(43);
-                __builder.AddComponentParameter(44, "Type", (object)global::IxleLix.Shared.ExplicitPillType.Short);
+                __builder.AddComponentParameter(44, "Type", IxleLix.Shared.ExplicitPillType.Short);
                 __builder.CloseComponent();
             }
 
