@@ -129,7 +129,7 @@ public class LatestEpisodesPage : ComponentBase
         builder.AddAttribute(18, CssScope);
 
         builder.OpenComponent<SfDropDownList<string, string>>(19);
-        builder.AddComponentParameter(20, "DataSource", (IEnumerable<string>)_filterItemsList);
+        builder.AddComponentParameter(20, "DataSource", _filterItemsList);
         builder.AddComponentParameter(21, "Value", _selectedFilterItem);
         builder.AddComponentParameter(22, "ValueChanged", EventCallback.Factory.Create<string>(this, async (string value) =>
         {

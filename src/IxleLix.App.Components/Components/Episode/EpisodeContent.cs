@@ -60,7 +60,7 @@ namespace IxleLix.App.Components.Components.Episode
             {
                 __builder.OpenElement(10, "i");
                 __builder.AddAttribute(11, "class", "ms-auto align-self-center fa fa-2xl " + _descriptionToggleIconClass);
-                __builder.AddAttribute<MouseEventArgs>(12, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(ToggleDescriptionExpanded)));
+                __builder.AddAttribute<MouseEventArgs>(12, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleDescriptionExpanded));
                 __builder.AddAttribute(13, "b-gja71h2q7y");
                 __builder.CloseElement();
             }

@@ -32,7 +32,7 @@ namespace IxleLix.App.Components.Components.Favourites
             __builder.AddAttribute(4, "class", _favouriteIconCssClasses + " fa-star");
             __builder.AddAttribute(5, "title", _favouriteIconTitle);
             __builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleFavouriteStateAsync));
-            WebRenderTreeBuilderExtensions.AddEventPreventDefaultAttribute(__builder, 7, "onclick", true);
+            __builder.AddEventPreventDefaultAttribute(7, "onclick", true);
             __builder.AddAttribute(8, "b-pwi50xha6g");
             __builder.CloseElement();
             __builder.CloseElement();

@@ -26,7 +26,7 @@ public class Favourites : ComponentBase, IDisposable
         __builder.OpenElement(7, "h2");
         __builder.AddAttribute(8, "b-2ddh7dhfhx");
         __builder.AddContent(9, "Your ");
-        __builder.AddContent(10, (string?)((IStringLocalizer)StringLocalizer)["Favourite"]);
+        __builder.AddContent(10, (string?)StringLocalizer["Favourite"]);
         __builder.AddContent(11, "s");
         __builder.CloseElement();
         if (_favouritesList.Count > 0)
@@ -36,7 +36,7 @@ public class Favourites : ComponentBase, IDisposable
             __builder.AddAttribute(14, "b-2ddh7dhfhx");
             __builder.OpenElement(15, "button");
             __builder.AddAttribute(16, "class", "e-btn " + (_toggleButtonCssClass));
-            __builder.AddAttribute(17, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(ToggleEditFavourites)));
+            __builder.AddAttribute(17, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ToggleEditFavourites));
             __builder.AddAttribute(18, "b-2ddh7dhfhx");
             if (_isEditMode)
             {
@@ -77,7 +77,7 @@ public class Favourites : ComponentBase, IDisposable
                 __builder.AddAttribute(32, "role", "alert");
                 __builder.AddAttribute(33, "b-2ddh7dhfhx");
                 __builder.AddMarkupContent(34, "<i class=\"fa fa-circle-info me-2\" b-2ddh7dhfhx></i>\r\n                Reorder your ");
-                __builder.AddContent(35, ((IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToLower());
+                __builder.AddContent(35, StringLocalizer["Favourite"].ToString().ToLower());
                 __builder.AddMarkupContent(36, "s by dragging the items to the desired position. No need to save - your changes will be reflected in real time.\r\n            ");
                 __builder.CloseElement();
                 __builder.OpenElement(37, "div");

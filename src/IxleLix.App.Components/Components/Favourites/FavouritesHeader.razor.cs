@@ -28,7 +28,7 @@ namespace IxleLix.App.Components.Components.Favourites
             __builder.AddMarkupContent(12, "<h2 b-177qokydrw><i class=\"fa fa-star me-3\" b-177qokydrw></i></h2>\r\n                ");
             __builder.OpenElement(13, "h2");
             __builder.AddAttribute(14, "b-177qokydrw");
-            __builder.AddContent(15, (string?)((IStringLocalizer)StringLocalizer)["Favourite"]);
+            __builder.AddContent(15, (string?)StringLocalizer["Favourite"]);
             __builder.AddContent(16, "s");
             __builder.CloseElement();
             __builder.CloseElement();
@@ -37,7 +37,7 @@ namespace IxleLix.App.Components.Components.Favourites
             __builder.AddAttribute(19, "class", "d-none d-xxl-block mt-2");
             __builder.AddAttribute(20, "b-177qokydrw");
             __builder.AddContent(21, "Your ");
-            __builder.AddContent(22, (string?)((IStringLocalizer)StringLocalizer)["Favourite"]);
+            __builder.AddContent(22, (string?)StringLocalizer["Favourite"]);
             __builder.AddContent(23, "s, all in one place");
             __builder.CloseElement();
             __builder.CloseElement();

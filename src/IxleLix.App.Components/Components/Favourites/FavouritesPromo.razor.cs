@@ -34,7 +34,7 @@ namespace IxleLix.App.Components.Components.Favourites
             __builder.OpenElement(18, "strong");
             __builder.AddAttribute(19, "b-3wkoqwvfic");
             __builder.AddMarkupContent(20, "\r\n                            YOUR ");
-            __builder.AddContent(21, ((IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToUpper());
+            __builder.AddContent(21, StringLocalizer["Favourite"].ToString().ToUpper());
             __builder.AddContent(22, "S ");
             __builder.AddMarkupContent(23, "<span class=\"text-terra\" b-3wkoqwvfic>ALL IN ONE PLACE</span>");
             __builder.CloseElement();
@@ -43,16 +43,16 @@ namespace IxleLix.App.Components.Components.Favourites
             __builder.OpenElement(25, "p");
             __builder.AddAttribute(26, "b-3wkoqwvfic");
             __builder.AddMarkupContent(27, "\r\n                        Get quick and easy access to your ");
-            __builder.AddContent(28, ((IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToLower());
+            __builder.AddContent(28, StringLocalizer["Favourite"].ToString().ToLower());
             __builder.AddMarkupContent(29, " radio stations\r\n                        and the latest episodes of your ");
-            __builder.AddContent(30, ((IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToLower());
+            __builder.AddContent(30, StringLocalizer["Favourite"].ToString().ToLower());
             __builder.AddMarkupContent(31, " shows - all together in one place.\r\n                    ");
             __builder.CloseElement();
             __builder.AddMarkupContent(32, "\r\n                    ");
             __builder.OpenElement(33, "p");
             __builder.AddAttribute(34, "b-3wkoqwvfic");
             __builder.AddMarkupContent(35, "\r\n                        You'll see your ");
-            __builder.AddContent(36, ((IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToLower());
+            __builder.AddContent(36, StringLocalizer["Favourite"].ToString().ToLower());
             __builder.AddMarkupContent(37, "s here once you start adding some -\r\n                        look for the <i class=\"fa-solid fa-star me-0\" b-3wkoqwvfic></i> button across the site.\r\n                    ");
             __builder.CloseElement();
             __builder.AddMarkupContent(38, "\r\n                    ");

@@ -46,7 +46,7 @@ public class HomeEpisodeBlockContent : ComponentBase
         __builder.OpenElement(25, "div");
         __builder.AddAttribute(26, "class", "episode-description");
         __builder.AddAttribute(27, "b-xisoyaxjqz");
-        __builder.AddContent(28, (Microsoft.AspNetCore.Components.MarkupString)Episode.EpisodeDescriptionUnformattedHtml);
+        __builder.AddContent(28, (MarkupString)Episode.EpisodeDescriptionUnformattedHtml);
         __builder.CloseElement();
         __builder.CloseElement();
         if (Episode.ChaptersParsed == true || Episode.Explicit || Episode.HubLinks.Count > 0)

@@ -49,7 +49,7 @@ public class HomeFavourites : ComponentBase
         __builder.OpenElement(9, "h2");
         __builder.AddAttribute(10, "class", "mb-0");
         __builder.AddAttribute(11, "b-0oppmmbb3l");
-        __builder.AddContent(12, (string)((Microsoft.Extensions.Localization.IStringLocalizer)StringLocalizer)["Favourite"]);
+        __builder.AddContent(12, (string)StringLocalizer["Favourite"]);
         __builder.AddContent(13, "s");
         __builder.CloseElement();
         __builder.CloseElement();
@@ -60,7 +60,7 @@ public class HomeFavourites : ComponentBase
             __builder.AddAttribute(16, "b-0oppmmbb3l");
             __builder.OpenElement(17, "a");
             __builder.AddAttribute(18, "class", "e-btn e-primary");
-            __builder.AddAttribute(19, "href", "/" + ((Microsoft.Extensions.Localization.IStringLocalizer)StringLocalizer)["Favourites"].ToString().ToLower());
+            __builder.AddAttribute(19, "href", "/" + StringLocalizer["Favourites"].ToString().ToLower());
             __builder.AddAttribute(20, "b-0oppmmbb3l");
             __builder.AddMarkupContent(21, "<span class=\"fa fa-angle-right fa-xl e-btn-icon e-icon-left\" b-0oppmmbb3l></span>\r\n                    More & Edit\r\n                ");
             __builder.CloseElement();
@@ -104,7 +104,7 @@ public class HomeFavourites : ComponentBase
             }
             else
             {
-                foreach (FavouriteDto favourite in Enumerable.Take<FavouriteDto>((IEnumerable<FavouriteDto>)_favourites, 3))
+                foreach (FavouriteDto favourite in _favourites.Take(3))
                 {
                     __builder.OpenElement(37, "div");
                     __builder.AddAttribute(38, "class", "col-12 col-md-4 col-lg-3");
@@ -118,7 +118,7 @@ public class HomeFavourites : ComponentBase
                 __builder.AddAttribute(43, "class", "col-12 col-lg-3");
                 __builder.AddAttribute(44, "b-0oppmmbb3l");
                 __builder.OpenComponent<HomeFavouritesOverflowBlock>(45);
-                __builder.AddComponentParameter(46, "OverflowFavourites", Enumerable.Skip<FavouriteDto>((IEnumerable<FavouriteDto>)_favourites, 3));
+                __builder.AddComponentParameter(46, "OverflowFavourites", _favourites.Skip(3));
                 __builder.CloseComponent();
                 __builder.CloseElement();
             }

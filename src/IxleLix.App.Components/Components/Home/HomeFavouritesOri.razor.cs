@@ -1,5 +1,6 @@
 using Blazored.LocalStorage;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using IxleLix.App.Components.Components.Player;
 using IxleLix.App.Components.Components.Radio;
@@ -82,7 +83,7 @@ public class HomeFavouritesOri : ComponentBase
                 __builder.AddAttribute(13, "b-nw4rkhmg11");
                 __builder.OpenElement(14, "img");
                 __builder.AddAttribute(15, "src", favourite.ContentImageUrl);
-                __builder.AddAttribute(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Action)(() => SetFavouriteActive(favourite.ContentId))));
+                __builder.AddAttribute(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => SetFavouriteActive(favourite.ContentId)));
                 __builder.AddAttribute(17, "b-nw4rkhmg11");
                 __builder.CloseElement();
                 __builder.CloseElement();
@@ -148,7 +149,7 @@ public class HomeFavouritesOri : ComponentBase
             __builder.AddMarkupContent(53, "\r\n        No favourites saved yet.\r\n        ");
             __builder.OpenElement(54, "button");
             __builder.AddAttribute(55, "class", "btn btn-primary");
-            __builder.AddAttribute(56, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Func<System.Threading.Tasks.Task>)(() => Setup())));
+            __builder.AddAttribute(56, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => Setup()));
             __builder.AddAttribute(57, "b-nw4rkhmg11");
             __builder.AddContent(58, "Setup favourites");
             __builder.CloseElement();

@@ -24,7 +24,7 @@ public class HomeFavouritesOverflowBlock : ComponentBase
         __builder.OpenElement(6, "div");
         __builder.AddAttribute(7, "class", "row");
         __builder.AddAttribute(8, "b-evuzntsmfr");
-        foreach (FavouriteDto overflowFavourite in Enumerable.Take(OverflowFavourites, 8))
+        foreach (FavouriteDto overflowFavourite in OverflowFavourites.Take(8))
         {
             __builder.OpenElement(9, "div");
             __builder.AddAttribute(10, "class", "col-3 col-lg-6 mb-2");
@@ -43,14 +43,14 @@ public class HomeFavouritesOverflowBlock : ComponentBase
         }
         __builder.CloseElement();
         __builder.CloseElement();
-        if (Enumerable.Count<FavouriteDto>(OverflowFavourites) > 8)
+        if (OverflowFavourites.Count() > 8)
         {
             __builder.OpenElement(20, "div");
             __builder.AddAttribute(21, "class", "mt-auto py-2");
             __builder.AddAttribute(22, "b-evuzntsmfr");
             __builder.OpenElement(23, "a");
             __builder.AddAttribute(24, "class", "btn btn-primary align-self-end");
-            __builder.AddAttribute(25, "href", "/" + ((Microsoft.Extensions.Localization.IStringLocalizer)StringLocalizer)["Favourite"].ToString().ToLower() + "s");
+            __builder.AddAttribute(25, "href", "/" + StringLocalizer["Favourite"].ToString().ToLower() + "s");
             __builder.AddAttribute(26, "b-evuzntsmfr");
             __builder.AddMarkupContent(27, "<i class=\"fa-solid fa-star\" b-evuzntsmfr></i>\r\n                ");
             __builder.AddMarkupContent(28, "<span b-evuzntsmfr>More Favourites</span>");

@@ -25,7 +25,7 @@ public class HomeRadioStationBlockContent : ComponentBase
         builder.AddComponentParameter(4, "ImageUrl", RadioStation.StationShowImageUrl);
         builder.AddComponentParameter(5, "ShowFavouriteControl", false);
         builder.AddComponentParameter(6, "ShowPlaybackControl", _showPlaybackControl);
-        builder.AddComponentParameter(7, "ContentId", (Guid?)RadioStation.Id);
+        builder.AddComponentParameter(7, "ContentId", RadioStation.Id);
         builder.CloseComponent();
         builder.CloseElement();
 

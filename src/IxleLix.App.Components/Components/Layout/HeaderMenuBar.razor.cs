@@ -35,7 +35,7 @@ public class HeaderMenuBar : ComponentBase
         __builder.AddAttribute(22, "b-0i94ghssca");
         __builder.OpenElement(23, "span");
         __builder.AddAttribute(24, "class", "hamburger");
-        __builder.AddAttribute<MouseEventArgs>(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(ShowMobileNav)));
+        __builder.AddAttribute<MouseEventArgs>(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ShowMobileNav));
         __builder.AddAttribute(26, "b-0i94ghssca");
         __builder.AddMarkupContent(27, "<i class=\"fa-solid fa-bars me-0\" b-0i94ghssca></i>");
         __builder.CloseElement();
@@ -66,7 +66,7 @@ if (_showMobileNav)
             __builder.AddAttribute(42, "b-0i94ghssca");
             __builder.OpenElement(43, "span");
             __builder.AddAttribute(44, "class", "hamburger");
-            __builder.AddAttribute<MouseEventArgs>(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMobileNav)));
+            __builder.AddAttribute<MouseEventArgs>(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMobileNav));
             __builder.AddAttribute(46, "b-0i94ghssca");
             __builder.AddMarkupContent(47, "<i class=\"fa-solid fa-bars me-0\" b-0i94ghssca></i>");
             __builder.CloseElement();
@@ -74,7 +74,7 @@ if (_showMobileNav)
             __builder.CloseElement();
             __builder.AddMarkupContent(48, "\r\n        ");
             __builder.OpenElement(49, "div");
-            __builder.AddAttribute<MouseEventArgs>(50, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMobileNav)));
+            __builder.AddAttribute<MouseEventArgs>(50, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMobileNav));
             __builder.AddAttribute(51, "b-0i94ghssca");
             __builder.OpenComponent<HeaderMenuBarLinks>(52);
             __builder.CloseComponent();

@@ -17,7 +17,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddComponentParameter(4, "class", "home");
         __builder.AddComponentParameter(5, "href", "/");
         __builder.AddComponentParameter(6, "Match", NavLinkMatch.All);
-        __builder.AddComponentParameter(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(8, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(9, "<i class=\"fa fa-home\" b-19x4m7tltp></i>\r\n        Home\r\n    ");
         }
@@ -28,7 +28,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddComponentParameter(12, "class", "channels");
         __builder.AddComponentParameter(13, "href", "/channels");
         __builder.AddComponentParameter(14, "Match", NavLinkMatch.Prefix);
-        __builder.AddComponentParameter(15, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(15, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(16, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(17, "<i class=\"fa-solid fa-tv\" b-19x4m7tltp></i>\r\n        Channels\r\n    ");
         }
@@ -39,7 +39,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddComponentParameter(20, "class", "radio");
         __builder.AddComponentParameter(21, "href", "/radio");
         __builder.AddComponentParameter(22, "Match", NavLinkMatch.Prefix);
-        __builder.AddComponentParameter(23, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(23, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(24, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(25, "<i class=\"fa fa-radio\" b-19x4m7tltp></i>\r\n        Radio\r\n    ");
         }
@@ -50,7 +50,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddComponentParameter(28, "class", "shows");
         __builder.AddComponentParameter(29, "href", "/shows");
         __builder.AddComponentParameter(30, "Match", NavLinkMatch.Prefix);
-        __builder.AddComponentParameter(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(32, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(33, "<i class=\"fa-solid fa-podcast\" b-19x4m7tltp></i>\r\n        Shows\r\n    ");
         }
@@ -62,7 +62,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddAttribute(37, "b-19x4m7tltp");
         __builder.OpenElement(38, "div");
         __builder.AddAttribute(39, "class", "nav-non-link");
-        __builder.AddAttribute<MouseEventArgs>(40, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(ShowMoreLinks)));
+        __builder.AddAttribute<MouseEventArgs>(40, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ShowMoreLinks));
         __builder.AddAttribute(41, "b-19x4m7tltp");
         __builder.AddMarkupContent(42, "<i class=\"fa-solid fa-ellipsis\" b-19x4m7tltp></i>\r\n            More\r\n        ");
         __builder.CloseElement();
@@ -75,7 +75,7 @@ public class HeaderMenuBarLinks : ComponentBase
     if (_showMoreLinks)
     {
             __builder.OpenComponent<HeaderMenuBarMoreLinks>(47);
-            __builder.AddComponentParameter(48, "OnShowMoreLinksUpdated", EventCallback.Factory.Create<bool>(this, new System.Action<bool>(OnShowMoreLinksUpdated)));
+            __builder.AddComponentParameter(48, "OnShowMoreLinksUpdated", EventCallback.Factory.Create<bool>(this, OnShowMoreLinksUpdated));
             __builder.CloseComponent();
     }
         __builder.CloseElement();
@@ -84,7 +84,7 @@ public class HeaderMenuBarLinks : ComponentBase
         __builder.AddAttribute(51, "class", "d-block d-md-none");
         __builder.AddAttribute(52, "b-19x4m7tltp");
         __builder.OpenComponent<HeaderMenuBarMoreLinks>(53);
-        __builder.AddComponentParameter(54, "OnShowMoreLinksUpdated", EventCallback.Factory.Create<bool>(this, new System.Action<bool>(OnShowMoreLinksUpdated)));
+        __builder.AddComponentParameter(54, "OnShowMoreLinksUpdated", EventCallback.Factory.Create<bool>(this, OnShowMoreLinksUpdated));
         __builder.CloseComponent();
         __builder.CloseElement();
     }

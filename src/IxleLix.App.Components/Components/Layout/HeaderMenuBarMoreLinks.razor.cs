@@ -19,7 +19,7 @@ public class HeaderMenuBarMoreLinks : ComponentBase
         __builder.AddComponentParameter(7, "class", "about");
         __builder.AddComponentParameter(8, "href", "/about");
         __builder.AddComponentParameter(9, "Match", NavLinkMatch.All);
-        __builder.AddComponentParameter(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(11, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(12, "<i class=\"fa-solid fa-circle-info\" b-ehplhu5b14></i>\r\n            About\r\n        ");
         }
@@ -30,7 +30,7 @@ public class HeaderMenuBarMoreLinks : ComponentBase
         __builder.AddComponentParameter(15, "class", "about");
         __builder.AddComponentParameter(16, "href", "/about/app");
         __builder.AddComponentParameter(17, "Match", NavLinkMatch.All);
-        __builder.AddComponentParameter(18, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(18, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(19, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(20, "<i class=\"fa-solid fa-mobile\" b-ehplhu5b14></i>\r\n            App\r\n        ");
         }
@@ -41,7 +41,7 @@ public class HeaderMenuBarMoreLinks : ComponentBase
         __builder.AddComponentParameter(23, "class", "about");
         __builder.AddComponentParameter(24, "href", "/support");
         __builder.AddComponentParameter(25, "Match", NavLinkMatch.Prefix);
-        __builder.AddComponentParameter(26, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new System.Action(HideMoreLinks)));
+        __builder.AddComponentParameter(26, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HideMoreLinks));
         __builder.AddAttribute(27, "ChildContent", (RenderFragment)((__builder2) => {
             __builder2.AddMarkupContent(28, "<i class=\"fa-solid fa-handshake\" b-ehplhu5b14></i>\r\n            Support\r\n        ");
         }

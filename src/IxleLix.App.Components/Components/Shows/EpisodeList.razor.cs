@@ -99,7 +99,7 @@ public class EpisodeList : ComponentBase
             {
                 builder.OpenComponent<EpisodeListBlock>(22);
                 builder.AddComponentParameter(23, "Episode", episode);
-                builder.AddComponentParameter(24, "HubId", (System.Guid?)HubId);
+                builder.AddComponentParameter(24, "HubId", HubId);
                 builder.CloseComponent();
             }
         }

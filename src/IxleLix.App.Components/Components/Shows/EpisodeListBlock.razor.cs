@@ -49,7 +49,7 @@ public class EpisodeListBlock : ComponentBase
         {
             builder.OpenComponent<ContentImage>(16);
             builder.AddComponentParameter(17, nameof(ContentImage.AlternativeText), Episode.EpisodeTitle);
-            builder.AddComponentParameter(18, nameof(ContentImage.EpisodeId), (Guid?)Episode.EpisodeId);
+            builder.AddComponentParameter(18, nameof(ContentImage.EpisodeId), Episode.EpisodeId);
             builder.AddComponentParameter(19, nameof(ContentImage.ImageUrl), Episode.EpisodeImageUrl);
             builder.AddComponentParameter(20, nameof(ContentImage.ShowLargePlayerStateIconOnSmallerScreenSizes), true);
             builder.CloseComponent();

@@ -71,7 +71,7 @@ public class LatestEpisodeBlock : ComponentBase
             {
                 builder.OpenComponent<ContentImage>(27);
                 builder.AddComponentParameter(28, nameof(ContentImage.AlternativeText), LatestEpisode.EpisodeTitle);
-                builder.AddComponentParameter(29, nameof(ContentImage.EpisodeId), (Guid?)LatestEpisode.EpisodeId);
+                builder.AddComponentParameter(29, nameof(ContentImage.EpisodeId), LatestEpisode.EpisodeId);
                 builder.AddComponentParameter(30, nameof(ContentImage.ImageUrl), LatestEpisode.EpisodeImageUrl);
                 builder.AddComponentParameter(31, nameof(ContentImage.ShowLargePlayerStateIconOnSmallerScreenSizes), true);
                 builder.CloseComponent();

@@ -103,7 +103,7 @@ public class ShowHeader : ComponentBase
         __builder.OpenComponent<SfMediaQuery>(49);
         __builder.AddComponentParameter(50, "MediaBreakpoints", _mediaBreakpointsList);
         __builder.AddComponentParameter(51, "ActiveBreakpoint", _activeBreakpoint);
-        __builder.AddComponentParameter(52, "ActiveBreakpointChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => _activeBreakpoint = __value, _activeBreakpoint)));
+        __builder.AddComponentParameter(52, "ActiveBreakpointChanged", EventCallback.Factory.Create<string>(this, value => _activeBreakpoint = value));
         __builder.CloseComponent();
     }
     #pragma warning restore 1998
