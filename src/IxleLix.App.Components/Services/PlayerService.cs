@@ -319,8 +319,7 @@ public class PlayerService : IDisposable
     [JSInvokable]
     public void UpdateEpisodeNowPlayingDuration(double duration)
     {
-        var timeSpan = TimeSpan.FromSeconds(duration);
-        NowPlaying!.EpisodeDuration = timeSpan;
+        NowPlaying!.EpisodeDuration = TimeSpan.FromSeconds(duration);
     }
 
     private void CheckUpdateDisplayChapter()

@@ -16,8 +16,7 @@ public class TimeZoneService(IJSRuntime jsRuntime)
         }
 
         dateTimeUtc = DateTime.SpecifyKind(dateTimeUtc, DateTimeKind.Utc);
-        var result = new DateTimeOffset(dateTimeUtc).ToOffset(_userOffset.Value);
-        return result;
+        return new DateTimeOffset(dateTimeUtc).ToOffset(_userOffset.Value);
     }
 
     public async ValueTask<int> GetUtcOffset()

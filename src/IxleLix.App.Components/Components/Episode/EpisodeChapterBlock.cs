@@ -80,9 +80,7 @@ namespace IxleLix.App.Components.Components.Episode
 
             if (PlayerService.PlayerState == IxleLix.Shared.PlayerState.Playing)
             {
-                int? nowPlayingChapterId = PlayerService.NowPlaying?.ChapterId;
-                int chapterId = Chapter.ChapterId;
-                if (nowPlayingChapterId.GetValueOrDefault() == chapterId & nowPlayingChapterId.HasValue)
+                if (PlayerService.NowPlaying?.ChapterId == Chapter.ChapterId)
                 {
                     __builder.OpenComponent<ChapterPlayingIcon>(27);
                     __builder.CloseComponent();
@@ -110,9 +108,7 @@ namespace IxleLix.App.Components.Components.Episode
 
             if (PlayerService.PlayerState == IxleLix.Shared.PlayerState.Playing)
             {
-                int? nowPlayingChapterId = PlayerService.NowPlaying?.ChapterId;
-                int chapterId = Chapter.ChapterId;
-                if (nowPlayingChapterId.GetValueOrDefault() == chapterId & nowPlayingChapterId.HasValue)
+                if (PlayerService.NowPlaying?.ChapterId == Chapter.ChapterId)
                 {
                     __builder.OpenComponent<ChapterPlayingIcon>(42);
                     __builder.CloseComponent();

@@ -76,8 +76,7 @@ namespace IxleLix.App.Components.Components.Episode
 
             __builder.CloseElement();
             __builder.CloseElement();
-            bool? hasChapters = Data.Chapters?.Any();
-            if (hasChapters.HasValue && hasChapters.GetValueOrDefault())
+            if (Data.Chapters?.Any() == true)
             {
                 __builder.OpenElement(20, "div");
                 __builder.AddAttribute(21, "class", "chapters-header");

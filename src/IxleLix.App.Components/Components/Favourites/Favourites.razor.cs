@@ -208,13 +208,13 @@ public class Favourites : ComponentBase, IDisposable
         await InvokeAsync(StateHasChanged);
     }
 
-    private async Task SortAndUpdateFavouritesAsync((int fromIndex, int toIndex) obj)
+    private async Task SortAndUpdateFavouritesAsync((int fromIndex, int toIndex) move)
     {
-        var favouriteContent = _favouritesList[obj.fromIndex];
+        var favouriteContent = _favouritesList[move.fromIndex];
 
-        _favouritesList.RemoveAt(obj.fromIndex);
+        _favouritesList.RemoveAt(move.fromIndex);
 
-        _favouritesList.Insert(obj.toIndex, favouriteContent);
+        _favouritesList.Insert(move.toIndex, favouriteContent);
 
         await FavouritesService.UpdateFavouritesAsync(_favouritesList);
 

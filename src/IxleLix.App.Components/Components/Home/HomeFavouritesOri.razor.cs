@@ -77,9 +77,8 @@ public class HomeFavouritesOri : ComponentBase
             __builder.AddAttribute(10, "b-nw4rkhmg11");
             foreach (FavouriteDto favourite in _favourites)
             {
-                string b = favourite.ContentId == _selectedFavourite.ContentId ? "active" : null;
                 __builder.OpenElement(11, "div");
-                __builder.AddAttribute(12, "class", b);
+                __builder.AddAttribute(12, "class", favourite.ContentId == _selectedFavourite.ContentId ? "active" : null);
                 __builder.AddAttribute(13, "b-nw4rkhmg11");
                 __builder.OpenElement(14, "img");
                 __builder.AddAttribute(15, "src", favourite.ContentImageUrl);

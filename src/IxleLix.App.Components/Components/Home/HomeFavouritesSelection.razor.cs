@@ -13,8 +13,7 @@ public class HomeFavouritesSelection : ComponentBase
         __builder.OpenElement(0, "div");
         __builder.AddAttribute(1, "class", "favourites-selection");
         __builder.AddAttribute(2, "b-tbg17d3gp5");
-        int? nullable = Favourites?.Count;
-        if (nullable.HasValue && nullable.GetValueOrDefault() > 0)
+        if (Favourites?.Count > 0)
         {
             __builder.OpenElement(3, "div");
             __builder.AddAttribute(4, "class", "row");

@@ -45,8 +45,7 @@ public partial class HomeRadio : ComponentBase, IDisposable
         // Get the number of stations to display from local storage
         if (await LocalStorageService.ContainKeyAsync("stationCount"))
         {
-            int stationCount = await LocalStorageService.GetItemAsync<int>("stationCount");
-            _radioStationCount = stationCount;
+            _radioStationCount = await LocalStorageService.GetItemAsync<int>("stationCount");
         }
 
         await GetRadioStationsAsync();

@@ -16,14 +16,14 @@ public class DisplayTimeZone : ComponentBase
 
         if (UtcOffset >= 0)
         {
-            var hours = (int)Math.Floor((decimal)UtcOffset / new decimal(60.0));
+            var hours = (int)Math.Floor((decimal)UtcOffset / 60);
             var minutes = UtcOffset - (hours * 60);
             timeZoneMessage += $"+{hours}:{minutes:00}";
         }
         else if (UtcOffset < 0)
         {
-            var timeZoneOffset = (int)(UtcOffset * decimal.MinusOne);
-            var hours = (int)Math.Floor((decimal)timeZoneOffset / new decimal(60.0));
+            var timeZoneOffset = -UtcOffset;
+            var hours = (int)Math.Floor((decimal)timeZoneOffset / 60);
             var minutes = timeZoneOffset - (hours * 60);
             timeZoneMessage += $"-{hours}:{minutes:00}";
         }

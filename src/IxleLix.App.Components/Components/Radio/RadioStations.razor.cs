@@ -68,8 +68,7 @@ public class RadioStations : ComponentBase, IDisposable
 
         if (await this.LocalStorageService.ContainKeyAsync("stationCount"))
         {
-            var stationCount = await this.LocalStorageService.GetItemAsync<int>("stationCount");
-            this._radioStationCount = stationCount;
+            this._radioStationCount = await this.LocalStorageService.GetItemAsync<int>("stationCount");
         }
 
         await GetRadioStationsAsync();

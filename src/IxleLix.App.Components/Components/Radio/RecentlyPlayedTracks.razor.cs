@@ -41,8 +41,7 @@ public partial class RecentlyPlayedTracks : IDisposable
 
     protected override async Task OnInitializedAsync()
     {
-        var utcOffset = await TimeZoneService.GetUtcOffset();
-        _utcOffset = utcOffset;
+        _utcOffset = await TimeZoneService.GetUtcOffset();
         _filterDateTo = DateTime.Now;
         _filterDateFrom = _filterDateTo.AddHours(-1);
         _filterMinDate = _filterDateTo.AddDays(-7);

@@ -107,8 +107,7 @@ public class EpisodeList : ComponentBase
 
     protected override async Task OnInitializedAsync()
     {
-        var utcOffset = await TimeZoneService.GetUtcOffset();
-        _utcOffset = utcOffset;
+        _utcOffset = await TimeZoneService.GetUtcOffset();
 
         if (Years.Count == 0)
         {
