@@ -23,7 +23,6 @@ public class RadioStations : ComponentBase, IDisposable
     [Inject]
     private LiveRadioService LiveRadioService { get; set; } = null!;
 
-    #pragma warning disable 1998
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         if (this._isLoading)
@@ -49,7 +48,6 @@ public class RadioStations : ComponentBase, IDisposable
             __builder.CloseComponent();
         }
     }
-    #pragma warning restore 1998
 
     protected override void OnInitialized()
     {

@@ -106,5 +106,4 @@ public class ShowHeader : ComponentBase
         __builder.AddComponentParameter(52, "ActiveBreakpointChanged", EventCallback.Factory.Create<string>(this, value => _activeBreakpoint = value));
         __builder.CloseComponent();
     }
-    #pragma warning restore 1998
 }

@@ -18,7 +18,6 @@ public class ShowListBlock : ComponentBase
     [Parameter] public bool ShowChannelChip { get; set; }
 
 
-    #pragma warning disable 1998
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "div");
@@ -97,5 +96,4 @@ public class ShowListBlock : ComponentBase
         __builder.CloseElement();
         __builder.CloseElement();
     }
-    #pragma warning restore 1998
 }

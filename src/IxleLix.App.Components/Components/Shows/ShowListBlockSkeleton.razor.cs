@@ -6,7 +6,6 @@ namespace IxleLix.App.Components.Components.Shows;
 
 public class ShowListBlockSkeleton : ComponentBase
 {
-    #pragma warning disable 1998
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "div");
@@ -52,5 +51,4 @@ public class ShowListBlockSkeleton : ComponentBase
         __builder.CloseElement();
         __builder.CloseElement();
     }
-    #pragma warning restore 1998
 }

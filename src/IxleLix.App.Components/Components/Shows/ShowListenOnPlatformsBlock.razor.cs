@@ -33,7 +33,6 @@ public class ShowListenOnPlatformsBlock : ComponentBase
     [Parameter]
     public bool ShowThreeColumnsOnLargeScreens { get; set; }
 
-    #pragma warning disable 1998
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "div");
@@ -123,5 +122,4 @@ public class ShowListenOnPlatformsBlock : ComponentBase
         __builder.CloseElement();
         __builder.CloseElement();
     }
-    #pragma warning restore 1998
 }

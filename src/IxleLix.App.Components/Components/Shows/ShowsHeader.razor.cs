@@ -11,7 +11,6 @@ public class ShowsHeader : ComponentBase
     [Inject]
     private IEpisodeDataService EpisodeDataService { get; set; } = null!;
 
-    #pragma warning disable 1998
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "div");
@@ -47,7 +46,6 @@ public class ShowsHeader : ComponentBase
         __builder.CloseElement();
         __builder.CloseElement();
     }
-    #pragma warning restore 1998
 
     protected override async Task OnInitializedAsync()
     {
