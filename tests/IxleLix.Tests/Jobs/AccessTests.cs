@@ -3,7 +3,7 @@ namespace IxleLix.Tests.Jobs;
 public class AccessTests(ApiFixture api) : IxleLixTestContext(api)
 {
     [Fact]
-    public void J18_StagingHostShowsThePasswordFormInsteadOfThePage()
+    public void StagingHostShowsThePasswordFormInsteadOfThePage()
     {
         var page = Open("https://staging.webapp.example/shows");
 

@@ -12,7 +12,7 @@ namespace IxleLix.Tests.Jobs;
 public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
 {
     [Fact]
-    public void J3_HubPageShowsHeaderStationsAndEpisodesByYear()
+    public void HubPageShowsHeaderStationsAndEpisodesByYear()
     {
         var page = Open("/channels/terra");
 
@@ -30,7 +30,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J5_StationPageUpdatesNowPlayingLiveAndListsRecentlyPlayedTracks()
+    public void StationPageUpdatesNowPlayingLiveAndListsRecentlyPlayedTracks()
     {
         var page = Open("/radio/terra-one");
         WaitFor(page, () => Assert.Equal(10, page.FindComponents<RecentlyPlayedTrackBlock>().Count));
@@ -44,7 +44,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J7_ShowPageListsLatestFutureAndEpisodesOfTheChosenYear()
+    public void ShowPageListsLatestFutureAndEpisodesOfTheChosenYear()
     {
         var page = Open("/shows/late-and-live");
         WaitFor(page, () => Assert.NotEmpty(page.FindComponents<EpisodeListBlock>()));
@@ -68,7 +68,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J8_EpisodePageShowsDetailsAndPlaysFromAChapter()
+    public void EpisodePageShowsDetailsAndPlaysFromAChapter()
     {
         var page = Open("/shows/chapter-select/final-fantasy-vi");
         WaitFor(page, () => Assert.Equal(5, page.FindAll(".chapter-block").Count));
@@ -85,7 +85,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J9_LatestEpisodesForTheChosenNumberOfDays()
+    public void LatestEpisodesForTheChosenNumberOfDays()
     {
         var page = Open("/episodes/latest");
         WaitFor(page, () => Assert.NotEmpty(page.FindComponents<EpisodeListBlock>()));
@@ -98,7 +98,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J10_OnThisDayListsEpisodesFromThisDayInEarlierYears()
+    public void OnThisDayListsEpisodesFromThisDayInEarlierYears()
     {
         var page = Open("/episodes/on-this-day");
 
@@ -112,7 +112,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public async Task J11_NewsItemPage()
+    public async Task NewsItemPage()
     {
         using var client = new HttpClient { BaseAddress = new Uri(api.Url) };
         var featuredList = (await client.GetFromJsonAsync<List<FeaturedNewsItemDto>>("api/news/featured"))!;

@@ -17,7 +17,7 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
     private List<string> StoredFavourites() => JsonSerializer.Deserialize<List<string>>(LocalStorage["favourites"])!;
 
     [Fact]
-    public void J12_StarsAddFavouritesThatTheFavouritesPageListsReordersAndRemoves()
+    public void StarsAddFavouritesThatTheFavouritesPageListsReordersAndRemoves()
     {
         var page = Open("/radio/terra-one");
         WaitFor(page, () => page.Find(".content-header-image .favourite-icon i").Click());
@@ -45,7 +45,7 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public async Task J13_PlayAStationFollowItLiveAndStop()
+    public async Task PlayAStationFollowItLiveAndStop()
     {
         var page = Open("/radio");
         WaitFor(page, () => page.Find(".radiostation-block .fa-circle-play").Click());
@@ -68,7 +68,7 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public async Task J14_PlayAnEpisodePauseSeekSkipChaptersAndKeepTheVolume()
+    public async Task PlayAnEpisodePauseSeekSkipChaptersAndKeepTheVolume()
     {
         var page = Open("/shows/chapter-select/final-fantasy-vi");
         WaitFor(page, () => Assert.Equal(5, page.FindAll(".chapter-block").Count));

@@ -8,7 +8,7 @@ namespace IxleLix.Tests.Jobs;
 public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
 {
     [Fact]
-    public void J1_HomeShowsHeaderFavouritesRadioEpisodesAndNews()
+    public void HomeShowsHeaderFavouritesRadioEpisodesAndNews()
     {
         var page = Open("/");
 
@@ -28,7 +28,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J2_ChannelsListsChannelsAndTheOtherStationsAndShows()
+    public void ChannelsListsChannelsAndTheOtherStationsAndShows()
     {
         var page = Open("/channels");
 
@@ -40,7 +40,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J4_RadioListsStationsWithNowPlayingAndOffAir()
+    public void RadioListsStationsWithNowPlayingAndOffAir()
     {
         var page = Open("/radio");
 
@@ -54,7 +54,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J6_ShowsListsShowsWithTotalEpisodeCount()
+    public void ShowsListsShowsWithTotalEpisodeCount()
     {
         var page = Open("/shows");
 
@@ -66,7 +66,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J15_AboutRotatesTheChannelImages()
+    public void AboutRotatesTheChannelImages()
     {
         var page = Open("/about");
         string ChannelImage() => page.FindAll(".about-image img")[1].GetAttribute("src")!;
@@ -76,7 +76,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J16_SupportListsSupportersAndTheFooterThanksThem()
+    public void SupportListsSupportersAndTheFooterThanksThem()
     {
         var page = Open("/support");
 
@@ -88,7 +88,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J17_HeaderMenuMoreLinksAndMobileNav()
+    public void HeaderMenuMoreLinksAndMobileNav()
     {
         var page = Open("/shows");
 
@@ -105,7 +105,7 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void J19_PrototypeEpisodePage()
+    public void PrototypeEpisodePage()
     {
         var page = Open("/shows/late-and-live/any-episode/base");
 
