@@ -38,7 +38,7 @@ namespace IxleLix.App.Components.Components.Episode
             InvokeAsync(StateHasChanged);
         }
 
-        private void OnPlayerStateChanged(Guid? episodeId)
+        private void OnPlayerStateChanged(Guid? contentId)
         {
             StateHasChanged();
         }

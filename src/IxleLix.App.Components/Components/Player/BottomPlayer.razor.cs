@@ -35,7 +35,7 @@ public class BottomPlayer : ComponentBase, IDisposable
         InvokeAsync(StateHasChanged);
     }
 
-    private void UpdatePlayerState(Guid? stationId)
+    private void UpdatePlayerState(Guid? contentId)
     {
         _isFirstPlay = false;
 

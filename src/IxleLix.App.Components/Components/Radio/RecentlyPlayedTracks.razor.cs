@@ -71,7 +71,7 @@ public partial class RecentlyPlayedTracks : IDisposable
         await InvokeAsync(StateHasChanged);
     }
 
-    private async void PlayerStateChanged(Guid? stationId)
+    private async void PlayerStateChanged(Guid? contentId)
     {
         await UpdateList();
     }

@@ -15,7 +15,7 @@ public class LatestEpisodeBlock : ComponentBase
     [Inject]
     private IJSRuntime JsRuntime { get; set; }
 
-    public string BackgroundDivCssClass => LatestEpisode?.EpisodeImageUrl == LatestEpisode?.ShowImageUrl ? null : $"background-image: url('{LatestEpisode.EpisodeImageUrl}')";
+    public string BackgroundDivStyle => LatestEpisode?.EpisodeImageUrl == LatestEpisode?.ShowImageUrl ? null : $"background-image: url('{LatestEpisode.EpisodeImageUrl}')";
 
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
@@ -33,7 +33,7 @@ public class LatestEpisodeBlock : ComponentBase
         builder.OpenElement(3, "div");
         builder.AddAttribute(4, "id", "latestepisode-background");
         builder.AddAttribute(5, "class", "tp-contentpage-block latestepisode-block");
-        builder.AddAttribute(6, "style", BackgroundDivCssClass);
+        builder.AddAttribute(6, "style", BackgroundDivStyle);
         builder.AddAttribute(7, scope);
         builder.CloseElement();
 
