@@ -44,7 +44,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void ShowPageListsLatestFutureAndEpisodesOfTheChosenYear()
+    public async Task ShowPageListsLatestFutureAndEpisodesOfTheChosenYear()
     {
         var page = Open("/shows/late-and-live");
         WaitFor(page, () => Assert.NotEmpty(page.FindComponents<EpisodeListBlock>()));
@@ -54,7 +54,7 @@ public class ContentTests(ApiFixture api) : IxleLixTestContext(api)
         Assert.NotEmpty(page.FindComponents<FutureEpisodeListBlock>());
         Assert.All(page.FindComponents<EpisodeListBlock>(), block => Assert.Equal(DateTime.Today.Year, block.Instance.Episode.EpisodeDate.Year));
 
-        page.Find(".year-selector-container select").Change("2");
+        await page.Find(".year-selector-container select").ChangeAsync("2");
 
         Assert.EndsWith("/shows/late-and-live/unknown", (string)JSInterop.VerifyInvoke("history.pushState").Arguments[2]!);
         WaitFor(page, () => Assert.Equal("The Lost Tapes", Assert.Single(page.FindComponents<EpisodeListBlock>()).Instance.Episode.EpisodeTitle));

@@ -17,25 +17,25 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
     private List<string> StoredFavourites() => JsonSerializer.Deserialize<List<string>>(LocalStorage["favourites"])!;
 
     [Fact]
-    public void StarsAddFavouritesThatTheFavouritesPageListsReordersAndRemoves()
+    public async Task StarsAddFavouritesThatTheFavouritesPageListsReordersAndRemoves()
     {
         var page = Open("/radio/terra-one");
         WaitFor(page, () => page.Find(".content-header-image .favourite-icon i").Click());
         Navigate("/shows");
         WaitFor(page, () => page.FindAll(".show-block-image .favourite-icon i")[2].Click());
-        Assert.Equal([TerraOneId, LateAndLiveId], StoredFavourites());
+        WaitFor(page, () => Assert.Equal([TerraOneId, LateAndLiveId], StoredFavourites()));
 
         Navigate("/favourites");
         WaitFor(page, () => Assert.Equal(2, page.FindComponents<FavouriteBlock>().Count));
         Assert.Equal("Terra One", page.FindComponents<FavouriteBlock>()[0].Instance.Favourite!.RadioStation!.Name);
 
-        page.Find("button.e-btn").Click();
-        page.FindAll(".sortable-item")[1].DragStart();
-        page.FindAll(".sortable-item")[0].Drop();
+        await page.Find("button.e-btn").ClickAsync(new());
+        await page.FindAll(".sortable-item")[1].DragStartAsync(new());
+        await page.FindAll(".sortable-item")[0].DropAsync(new());
         Assert.Equal([LateAndLiveId, TerraOneId], StoredFavourites());
 
         JSInterop.Setup<bool>("confirm", _ => true).SetResult(true);
-        page.FindAll(".tp-content-block-closebutton")[0].PointerDown();
+        await page.FindAll(".tp-content-block-closebutton")[0].PointerDownAsync(new());
         Assert.Equal([TerraOneId], StoredFavourites());
         WaitFor(page, () => Assert.Single(page.FindComponents<FavouriteBlock>()));
 

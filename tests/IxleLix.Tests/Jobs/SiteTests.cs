@@ -88,19 +88,19 @@ public class SiteTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void HeaderMenuMoreLinksAndMobileNav()
+    public async Task HeaderMenuMoreLinksAndMobileNav()
     {
         var page = Open("/shows");
 
         Assert.Equal(["/", "/channels", "/radio", "/shows"], page.FindAll(".header-menu-links .d-md-block .links > a").Select(a => a.GetAttribute("href")));
         Assert.Contains("active", page.Find(".header-menu-links .d-md-block a.shows").ClassName);
 
-        page.Find(".header-menu-links .nav-non-link").Click();
+        await page.Find(".header-menu-links .nav-non-link").ClickAsync(new());
         Assert.Equal(2, page.FindAll(".more-links").Count);
 
-        page.Find(".header-menu-links .hamburger").Click();
+        await page.Find(".header-menu-links .hamburger").ClickAsync(new());
         Assert.NotNull(page.Find("#mobile-nav"));
-        page.Find("#mobile-nav a.radio").Click();
+        await page.Find("#mobile-nav a.radio").ClickAsync(new());
         Assert.Empty(page.FindAll("#mobile-nav"));
     }
 

@@ -36,19 +36,19 @@ public class FavouritesRulesTests(ApiFixture api) : IxleLixTestContext(api)
     }
 
     [Fact]
-    public void DraggingMovesAFavouriteToTheDropPositionAndDroppingOnItselfChangesNothing()
+    public async Task DraggingMovesAFavouriteToTheDropPositionAndDroppingOnItselfChangesNothing()
     {
         LocalStorage["favourites"] = JsonSerializer.Serialize(new[] { A, B, C });
         var page = Open("/favourites");
         WaitFor(page, () => Assert.Equal(3, page.FindComponents<FavouriteBlock>().Count));
-        page.Find("button.e-btn").Click();
+        await page.Find("button.e-btn").ClickAsync(new());
 
-        page.FindAll(".sortable-item")[1].DragStart();
-        page.FindAll(".sortable-item")[1].Drop();
+        await page.FindAll(".sortable-item")[1].DragStartAsync(new());
+        await page.FindAll(".sortable-item")[1].DropAsync(new());
         Assert.Equal([A.ToString(), B.ToString(), C.ToString()], Stored());
 
-        page.FindAll(".sortable-item")[0].DragStart();
-        page.FindAll(".sortable-item")[2].Drop();
+        await page.FindAll(".sortable-item")[0].DragStartAsync(new());
+        await page.FindAll(".sortable-item")[2].DropAsync(new());
         Assert.Equal([B.ToString(), C.ToString(), A.ToString()], Stored());
         Assert.Equal(C, page.FindComponents<FavouriteBlock>()[1].Instance.Favourite!.ContentId);
     }
