@@ -72,8 +72,11 @@ public class PlayerAndFavouritesTests(ApiFixture api) : IxleLixTestContext(api)
     {
         var page = Open("/shows/chapter-select/final-fantasy-vi");
         WaitFor(page, () => Assert.Equal(5, page.FindAll(".chapter-block").Count));
-        page.Find(".d-sm-block .episode-image .fa-circle-play").Click();
-        WaitFor(page, () => Assert.EndsWith(".wav", (string)JSInterop.VerifyInvoke("playSource").Arguments[0]!));
+        await page.Find(".d-sm-block .episode-image .fa-circle-play").ClickAsync(new());
+        // The source goes to the browser right after the now-playing render, in the same turn of the renderer's
+        // dispatcher, and no render follows it: wait for that render, then look once the turn is over
+        WaitFor(page, () => Assert.Equal("Intro", page.Find(".bottomplayer-nowplaying-tracktitle").TextContent));
+        await page.InvokeAsync(() => Assert.EndsWith(".wav", (string)JSInterop.VerifyInvoke("playSource").Arguments[0]!));
         JSInterop.VerifyInvoke("setPlayerMetadata");
 
         await page.InvokeAsync(() =>
